@@ -1,0 +1,515 @@
+using System;
+using System.Collections.ObjectModel;
+using StrategyGame.GameEngine;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace StrategyGame
+{
+    [XamlFilePath("InGame\\Navigation\\AccountOverview.xaml")]
+    
+    public partial class AccountOverview : ContentPage
+	{
+        /// <summary>
+        /// One database instance per page; every refresh below reads through it.
+        /// </summary>
+        ToDoDatabase database;
+        public ObservableCollection<Resources> Items
+        {
+            get;
+            set;
+        }
+        /// <summary>
+        /// Each PMX/CMX pair holds the rows named "...PM" and "...CM" for one resource. RefreshList
+        /// replaces all of them on every tick, so these initial instances are only read before the
+        /// first tick.
+        /// </summary>
+        Resources WheatPMX = new Resources();
+        Resources WheatCMX = new Resources();
+        Resources BreadPMX = new Resources();
+        Resources BreadCMX = new Resources();
+        Resources StonePMX = new Resources();
+        Resources StoneCMX = new Resources();
+        Resources WoodPMX = new Resources();
+        Resources WoodCMX = new Resources();
+        Resources IronPMX = new Resources();
+        Resources IronCMX = new Resources();
+        Resources SpicesPMX = new Resources();
+        Resources SpicesCMX = new Resources();
+        Resources CoalPMX = new Resources();
+        Resources CoalCMX = new Resources();
+        Resources IronIngotPMX = new Resources();
+        Resources IronIngotCMX = new Resources();
+        Resources MeatPMX = new Resources();
+        Resources MeatCMX = new Resources();
+        Resources SaltPMX = new Resources();
+        Resources SaltCMX = new Resources();
+        Resources WinePMX = new Resources();
+        Resources WineCMX = new Resources();
+        Resources CoinPMX = new Resources();
+        Resources CoinCMX = new Resources();
+
+        /// <summary>
+        /// The labels keep their XAML values until the first tick, which comes five seconds after
+        /// construction, not immediately.
+        /// </summary>
+        public AccountOverview ()
+		{
+			InitializeComponent ();
+            database = new ToDoDatabase();
+            // Returning true reschedules the callback every five seconds. Nothing here returns
+            // false, so it repeats for the life of the app, including while a modal page covers
+            // this one.
+            Device.StartTimer(TimeSpan.FromSeconds(5), () =>
+            {
+                RefreshList();
+                return true;
+            });
+            
+        }
+        /// <summary>
+        /// Runs on the timer callback and reads every count from the database on each tick: eleven
+        /// building counts, eleven stocks and eleven PM/CM pairs.
+        /// </summary>
+        private void RefreshList()
+        {
+            // Building counts are shown unabbreviated, whatever their size.
+            DisplayWoodBuilding.Text = (database.GetResourceCount("WoodBuilding").Resource_Count).ToString();
+            DisplayStoneBuilding.Text = (database.GetResourceCount("StoneBuilding").Resource_Count).ToString();
+            DisplayWheatBuilding.Text = (database.GetResourceCount("WheatBuilding").Resource_Count).ToString();
+            DisplayMeatBuilding.Text = (database.GetResourceCount("MeatBuilding").Resource_Count).ToString();
+            DisplayIronBuilding.Text = (database.GetResourceCount("IronBuilding").Resource_Count).ToString();
+            DisplayWineBuilding.Text = (database.GetResourceCount("WineBuilding").Resource_Count).ToString();
+            DisplayBackeryBuilding.Text = (database.GetResourceCount("BackeryBuilding").Resource_Count).ToString();
+            DisplaySaltBuilding.Text = (database.GetResourceCount("SaltBuilding").Resource_Count).ToString();
+            DisplayCoalMineBuilding.Text = (database.GetResourceCount("CoalMineBuilding").Resource_Count).ToString();
+            DisplayIronMineBuilding.Text = (database.GetResourceCount("IronMineBuilding").Resource_Count).ToString();
+            DisplaySpiceBuilding.Text = (database.GetResourceCount("SpiceBuilding").Resource_Count).ToString();
+            // Stocks above 999 are shown in whole thousands, truncated by integer division: 12,345
+            // becomes "12k" and 999,999 becomes "999k". Negative stocks never pass the test and
+            // are shown in full, e.g. "-5000".
+            int Number1 = database.GetResourceCount("Wood").Resource_Count;
+            
+            if(Number1 > 999)
+            {
+                Number1 = Number1 / 1000;
+                DisplayWood.Text = Number1.ToString() + "k";
+
+                // From 100,000 upward the text is at least four characters, e.g. "100k", so the
+                // label's font size drops to 14.
+                if (Number1 > 99)
+                {
+                    DisplayWood.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayWood.Text = Number1.ToString();
+            }
+            
+            // Stone, wheat, salt, iron, bread, coal, ingot, wine, meat and spices follow the same
+            // thousands rule as wood.
+            int Number2 = database.GetResourceCount("Stone").Resource_Count;
+
+            if (Number2 > 999)
+            {
+                Number2 = Number2 / 1000;
+                DisplayStone.Text = Number2.ToString() + "k";
+
+                if (Number2 > 99)
+                {
+                    DisplayStone.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayStone.Text = Number2.ToString();
+            }
+
+            int Number3 = database.GetResourceCount("Wheat").Resource_Count;
+
+            if (Number3 > 999)
+            {
+                Number3 = Number3 / 1000;
+                DisplayWheat.Text = Number3.ToString() + "k";
+
+                if (Number3 > 99)
+                {
+                    DisplayWheat.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayWheat.Text = Number3.ToString();
+            }
+
+            int Number4 = database.GetResourceCount("Salt").Resource_Count;
+
+            if (Number4 > 999)
+            {
+                Number4 = Number4 / 1000;
+                DisplaySalt.Text = Number4.ToString() + "k";
+
+                if (Number4 > 99)
+                {
+                    DisplaySalt.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplaySalt.Text = Number4.ToString();
+            }
+
+            int Number5 = database.GetResourceCount("Iron").Resource_Count;
+
+            if (Number5 > 999)
+            {
+                Number5 = Number5 / 1000;
+                DisplayIron.Text = Number5.ToString() + "k";
+
+                if (Number5 > 99)
+                {
+                    DisplayIron.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayIron.Text = Number5.ToString();
+            }
+            
+            int Number6 = database.GetResourceCount("Bread").Resource_Count;
+
+            if (Number6 > 999)
+            {
+                Number6 = Number6 / 1000;
+                DisplayBread.Text = Number6.ToString() + "k";
+
+                if (Number6 > 99)
+                {
+                    DisplayBread.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayBread.Text = Number6.ToString();
+            }
+
+            int Number7 = database.GetResourceCount("Coal").Resource_Count;
+
+            if (Number7 > 999)
+            {
+                Number7 = Number7 / 1000;
+                DisplayCoal.Text = Number7.ToString() + "k";
+
+                if (Number7 > 99)
+                {
+                    DisplayCoal.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayCoal.Text = Number7.ToString();
+            }
+
+            int Number8 = database.GetResourceCount("IronIngot").Resource_Count;
+
+            if (Number8 > 999)
+            {
+                Number8 = Number8 / 1000;
+                DisplayIngot.Text = Number8.ToString() + "k";
+
+                if (Number8 > 99)
+                {
+                    DisplayIngot.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayIngot.Text = Number8.ToString();
+            }
+
+            int Number9 = database.GetResourceCount("Wine").Resource_Count;
+
+            if (Number9 > 999)
+            {
+                Number9 = Number9 / 1000;
+                DisplayWine.Text = Number9.ToString() + "k";
+
+                if (Number9 > 99)
+                {
+                    DisplayWine.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayWine.Text = Number9.ToString();
+            }
+
+            int Number10 = database.GetResourceCount("Meat").Resource_Count;
+
+            if (Number10 > 999)
+            {
+                Number10 = Number10 / 1000;
+                DisplayMeat.Text = Number10.ToString() + "k";
+
+                if (Number10 > 99)
+                {
+                    DisplayMeat.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplayMeat.Text = Number10.ToString();
+            }
+
+            int Number11 = database.GetResourceCount("Spices").Resource_Count;
+
+            if (Number11 > 999)
+            {
+                Number11 = Number11 / 1000;
+                DisplaySpices.Text = Number11.ToString() + "k";
+
+                if (Number11 > 99)
+                {
+                    DisplaySpices.FontSize = 14;
+                }
+            }
+            else
+            {
+                DisplaySpices.Text = Number11.ToString();
+            }
+
+            // Net rate per minute is the PM row minus the CM row, e.g. 30 - 45 = -15, shown as
+            // "-15/min" in red. The three tests are mutually exclusive, so exactly one colour is
+            // set on each tick.
+            WheatPMX = database.GetResourceCount("WheatPM");
+            WheatCMX = database.GetResourceCount("WheatCM"); 
+            int WheatPM = WheatPMX.Resource_Count;
+            int WheatCM = WheatCMX.Resource_Count;
+            int WheatFR = WheatPM - WheatCM;
+            if (WheatFR < 0)
+            {
+                DisplayWheatPM.TextColor = Color.Red;
+            }
+            if (WheatFR > 0)
+            {
+                DisplayWheatPM.TextColor = Color.Green;
+            }
+            if (WheatFR == 0)
+            {
+                DisplayWheatPM.TextColor = Color.Default;
+            }
+
+            // Bread uses the same net-rate colouring as wheat.
+            BreadPMX = database.GetResourceCount("BreadPM");
+            BreadCMX = database.GetResourceCount("BreadCM");
+            int BreadPM = BreadPMX.Resource_Count;
+            int BreadCM = BreadCMX.Resource_Count;
+            int BreadFR = BreadPM - BreadCM;
+            if (BreadFR < 0)
+            {
+                DisplayBreadPM.TextColor = Color.Red;
+            }
+            if (BreadFR > 0)
+            {
+                DisplayBreadPM.TextColor = Color.Green;
+            }
+            if (BreadFR == 0)
+            {
+                DisplayBreadPM.TextColor = Color.Default;
+            }
+
+            // StoneFR is computed here but only written to its label at the end of the method.
+            StonePMX = database.GetResourceCount("StonePM");
+            StoneCMX = database.GetResourceCount("StoneCM");    
+            
+            int StonePM = StonePMX.Resource_Count;
+            int StoneCM = StoneCMX.Resource_Count;
+            int StoneFR = StonePM - StoneCM;
+            if (StonePM < 0)
+            {
+                DisplayStonePM.TextColor = Color.Red;
+            }
+            if (StonePM > 0)
+            {
+                DisplayStonePM.TextColor = Color.Green;
+            }
+            if (StonePM == 0)
+            {
+                DisplayStonePM.TextColor = Color.Default;
+            }
+
+            WoodPMX = database.GetResourceCount("WoodPM");
+            WoodCMX = database.GetResourceCount("WoodCM");
+
+            int WoodPM = WoodPMX.Resource_Count;
+            int WoodCM = WoodCMX.Resource_Count;
+            int WoodFR = WoodPM - WoodCM;
+            if (WoodPM < 0)
+            {
+                DisplayWoodPM.TextColor = Color.Red;
+            }
+            if (WoodPM > 0)
+            {
+                DisplayWoodPM.TextColor = Color.Green;
+            }
+            if (WoodPM == 0)
+            {
+                DisplayWoodPM.TextColor = Color.Default;
+            }
+
+            IronPMX = database.GetResourceCount("IronPM");
+            IronCMX = database.GetResourceCount("IronCM");
+
+            int IronPM = IronPMX.Resource_Count;
+            int IronCM = IronCMX.Resource_Count;
+            int IronFR = IronPM - IronCM;
+            if (IronPM < 0)
+            {
+                DisplayIronPM.TextColor = Color.Red;
+            }
+            if (IronPM > 0)
+            {
+                DisplayIronPM.TextColor = Color.Green;
+            }
+            if (IronPM == 0)
+            {
+                DisplayIronPM.TextColor = Color.Default;
+            }
+
+
+            SpicesPMX = database.GetResourceCount("SpicesPM");
+            SpicesCMX = database.GetResourceCount("SpicesCM");
+            int SpicesPM = SpicesPMX.Resource_Count;
+            int SpicesCM = SpicesCMX.Resource_Count;
+            int SpiceeFR = SpicesPM - SpicesCM;
+            if (SpicesPM < 0)
+            {
+                DisplaySpicesPM.TextColor = Color.Red;
+            }
+            if (SpicesPM > 0)
+            {
+                DisplaySpicesPM.TextColor = Color.Green;
+            }
+            if (SpicesPM == 0)
+            {
+                DisplaySpicesPM.TextColor = Color.Default;
+            }
+
+            CoalPMX = database.GetResourceCount("CoalPM");
+            CoalCMX = database.GetResourceCount("CoalCM");
+            int CoalPM = CoalPMX.Resource_Count;
+            int CoalCM = CoalCMX.Resource_Count;
+            int CoalFR = CoalPM - CoalCM;
+            if (CoalPM < 0)
+            {
+                DisplayCoalPM.TextColor = Color.Red;
+            }
+            if (CoalPM > 0)
+            {
+                DisplayCoalPM.TextColor = Color.Green;
+            }
+            if (CoalPM == 0)
+            {
+                DisplayCoalPM.TextColor = Color.Default;
+            }
+
+            IronIngotPMX = database.GetResourceCount("IronIngotPM");
+            IronIngotCMX = database.GetResourceCount("IronIngotCM");
+            int IronIngotPM = IronIngotPMX.Resource_Count;
+            int IronIngotCM = IronIngotCMX.Resource_Count;
+            int IronIngotFR = IronIngotPM - IronIngotCM;
+            if (IronIngotPM < 0)
+            {
+                DisplayIronIngotPM.TextColor = Color.Red;
+            }
+            if (IronIngotPM > 0)
+            {
+                DisplayIronIngotPM.TextColor = Color.Green;
+            }
+            if (IronIngotPM == 0)
+            {
+                DisplayIronIngotPM.TextColor = Color.Default;
+            }
+
+            WinePMX = database.GetResourceCount("WinePM");
+            WineCMX = database.GetResourceCount("WineCM");
+            int WinePM = WinePMX.Resource_Count;
+            int WineCM = WineCMX.Resource_Count;
+            int WineFR = WinePM - WineCM;
+            if (WinePM < 0)
+            {
+                DisplayWinePM.TextColor = Color.Red;
+            }
+            if (WinePM > 0)
+            {
+                DisplayWinePM.TextColor = Color.Green;
+            }
+            if (WinePM == 0)
+            {
+                DisplayWinePM.TextColor = Color.Default;
+            }
+
+            SaltPMX = database.GetResourceCount("SaltPM");
+            SaltCMX = database.GetResourceCount("SaltCM");
+            int SaltPM = SaltPMX.Resource_Count;
+            int SaltCM = SaltCMX.Resource_Count;
+            int SaltFR = SaltPM - SaltCM;
+            if (SaltPM < 0)
+            {
+                DisplaySaltPM.TextColor = Color.Red;
+            }
+            if (SaltPM > 0)
+            {
+                DisplaySaltPM.TextColor = Color.Green;
+            }
+            if (SaltPM == 0)
+            {
+                DisplaySaltPM.TextColor = Color.Default;
+            }
+
+            MeatPMX = database.GetResourceCount("MeatPM");
+            MeatCMX = database.GetResourceCount("MeatCM");
+            int MeatPM = MeatPMX.Resource_Count;
+            int MeatCM = MeatCMX.Resource_Count;
+            int MeatFR = MeatPM - MeatCM;
+            if (MeatPM < 0)
+            {
+                DisplayMeatPM.TextColor = Color.Red;
+            }
+            if (MeatPM > 0)
+            {
+                DisplayMeatPM.TextColor = Color.Green;
+            }
+            if (MeatPM == 0)
+            {
+                DisplayMeatPM.TextColor = Color.Default;
+            }
+
+            // Texts are written after every colour has been chosen, so colour and text for a rate
+            // both come from the same tick's rows. Rates are not abbreviated: 2500 shows as
+            // "2500/min".
+            DisplayWheatPM.Text = WheatFR.ToString() + "/min";
+            DisplayBreadPM.Text = BreadFR.ToString() + "/min";
+            DisplayStonePM.Text = StoneFR.ToString() + "/min";
+            DisplayWoodPM.Text = WoodFR.ToString() + "/min";
+            DisplaySpicesPM.Text = SpiceeFR.ToString() + "/min";
+            DisplayCoalPM.Text = CoalFR.ToString() + "/min";
+            DisplayIronIngotPM.Text = IronIngotFR.ToString() + "/min";
+            DisplayIronPM.Text = IronFR.ToString() + "/min";
+            DisplayMeatPM.Text = MeatFR.ToString() + "/min";
+            DisplaySaltPM.Text = SaltFR.ToString() + "/min";
+            DisplayWinePM.Text = WineFR.ToString() + "/min";
+
+        }
+        /// <summary>
+        /// The market chooser is pushed modally over the overview, so this page and its timer stay
+        /// alive underneath.
+        /// </summary>
+        void ToWoodMarket(object sender, EventArgs e)
+        {
+            Navigation.PushModalAsync(new ChooseMarket());
+        }
+    }
+    
+}

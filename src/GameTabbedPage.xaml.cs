@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace StrategyGame
+{
+	public partial class GameTabbedPage : TabbedPage
+    {
+		public GameTabbedPage()
+		{
+			// Adds no tabs in code; any children are declared in its XAML.
+			InitializeComponent();
+		}
+	}
+}

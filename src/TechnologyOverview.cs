@@ -1,0 +1,50 @@
+using System;
+using StrategyGame.GameEngine;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace StrategyGame
+{
+    public partial class TechnologyOverview : ContentPage
+    {
+        private ToDoDatabase database;
+
+        public TechnologyOverview()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Returning true makes the hardware back button do nothing on this page.
+        /// </summary>
+        protected override bool OnBackButtonPressed()
+        {
+            return true;
+        }
+        private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+        {
+            InitializeComponent();
+
+            database = new ToDoDatabase();
+
+            Resources hej = new Resources();
+            Buildings buildingTest = new Buildings();
+            Resources Wood = database.GetResourceCount("Wood");
+
+            buildingTest = database.GetBuildingName("WoodBuilding");
+            // Research needs at least 51 Wood. Only the WoodBuilding technology count is changed
+            // and saved, and the Wood row is not rewritten.
+            if (Wood.Resource_Count > 50)
+            {
+                buildingTest.Technology_Count += 1;
+                database.SaveBuildingTechnology(buildingTest);
+                // Shows the new technology level.
+                DisplayAlert("Task", buildingTest.Technology_Count.ToString(), "ok");
+            }
+            else
+            {
+                DisplayAlert("Not enough resources", "There are not enough resources in the stock. Buy the resources from the market or wait until you collected enough resources.", "Ok");
+            }
+        }
+    }
+}

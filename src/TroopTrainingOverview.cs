@@ -1,0 +1,67 @@
+using StrategyGame.GameEngine;
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+namespace StrategyGame
+{
+    public partial class TroopTrainingOverview : ContentPage
+    {
+        private ToDoDatabase database;
+
+        public TroopTrainingOverview()
+        {
+            InitializeComponent();
+        }
+
+        private void PopPage(object sender, EventArgs e)
+        {
+            Navigation.PopModalAsync();
+        }
+
+        private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+        {
+            // Needs a picker selection whose item text is an integer. With SelectedIndex -1 the
+            // indexer throws.
+            var convert = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
+            // Each troop costs 5 coins, so 20 troops cost 100.
+            int cost = 5 * convert;
+
+            InitializeComponent();
+
+            database = new ToDoDatabase();
+
+            Resources TroopAmount = new Resources();
+            Resources CoinAmount = new Resources();
+
+            TroopAmount = database.GetResourceCount("Troop");
+            CoinAmount = database.GetResourceCount("Coins");
+
+            // Coins must exceed the cost: with exactly 100 coins, 20 troops are refused and the
+            // page closes instead.
+            if (CoinAmount.Resource_Count > cost)
+            {
+                TroopAmount.Resource_Count += convert;
+                CoinAmount.Resource_Count -= cost;
+                database.SaveResource(TroopAmount);
+                database.SaveResource(CoinAmount);
+            }
+            else
+            {
+                Navigation.PopModalAsync();
+            }
+
+        }
+
+        private void ResourcePicker_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Only refreshes the preview labels. Nothing is saved until the tap.
+            var convert = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
+
+            database = new ToDoDatabase();
+
+            int cost = 5 * convert;
+            TroopLabel.Text = convert.ToString();
+            CoinLabel.Text = cost.ToString();
+        }
+    }
+}
