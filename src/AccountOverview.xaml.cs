@@ -6,7 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace StrategyGame
 {
-    [XamlFilePath("InGame\\Navigation\\AccountOverview.xaml")]
     
     public partial class AccountOverview : ContentPage
 	{

@@ -5,7 +5,6 @@ namespace StrategyGame
 {
     
     
-    [XamlFilePath("App.xaml")]
     
     public partial class App : Application
     {

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace StrategyGame
 {
-    [XamlFilePath("InGame\\Navigation\\BarrackOverview.xaml")]
     
     public partial class BarrackOverview : ContentPage
 	{

@@ -8,11 +8,6 @@ namespace StrategyGame
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CharacterChooseOverview : ContentPage
     {
-        public CharacterChooseOverview()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds a fresh game state with starting stock and one row per building, saves it and
         /// opens the game.

@@ -18,7 +18,7 @@ namespace StrategyGame
         /// </summary>
         protected override async void OnAppearing()
         {
-            await Task.Delay(8500);
+            await System.Threading.Tasks.Task.Delay(8500);
             await Navigation.PopModalAsync();
         }
     }

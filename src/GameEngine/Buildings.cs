@@ -23,9 +23,17 @@ namespace StrategyGame.GameEngine
         public string Resource_PM { get; set; } = string.Empty;
         public string Resource_CM { get; set; } = string.Empty;
 
+        public int Building_Time { get; set; }
+
         public Buildings()
         {
 
+        }
+
+        public Buildings(double count, string name)
+        {
+            Building_Count = count;
+            Building_Name = name;
         }
     }
 }

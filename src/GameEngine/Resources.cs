@@ -14,5 +14,15 @@ namespace StrategyGame.GameEngine {
         public string Resource_Name { get; set; } = string.Empty;
 
         public int Resource_Count { get; set; } = 0;
+
+        public Resources()
+        {
+        }
+
+        public Resources(int count, string name)
+        {
+            Resource_Count = count;
+            Resource_Name = name;
+        }
     }
 }

@@ -39,6 +39,14 @@ namespace StrategyGame.GameEngine
         }
 
         /// <summary>
+        /// Creates the table of the GameEngine class with this name when it is missing.
+        /// </summary>
+        public void CreateTable(string name)
+        {
+            Connection.CreateTable(Type.GetType("StrategyGame.GameEngine." + name));
+        }
+
+        /// <summary>
         /// Clears all four tables. The loaders insert without checking for existing names, so this
         /// should run before reseeding. Otherwise each name gets a second row, and the
         /// FirstOrDefault lookups pick whichever row comes first.
@@ -615,6 +623,21 @@ namespace StrategyGame.GameEngine
             return 1;
         }
 
+        /// <summary>
+        /// Writes each count by its name, as SaveResource does, and inserts the names that have
+        /// no row yet, so each name stands once.
+        /// </summary>
+        public void SaveResource(List<Resources> resources)
+        {
+            foreach (Resources resource in resources)
+            {
+                if (GetResourceByName(resource.Resource_Name) == null)
+                    Connection.Insert(resource);
+                else
+                    SaveResource(resource);
+            }
+        }
+
         public int SaveTroop(Resources Troop)
         {
             Connection.Query<Resources>("update Resources set resource_count=? where resource_name=?",
@@ -631,6 +654,17 @@ namespace StrategyGame.GameEngine
            Connection.Query<Buildings>("update Buildings set  Building_Count=? where Building_Name=?", 
                buildings.Building_Count, buildings.Building_Name);
             return 1;
+        }
+
+        internal void SaveBuilding(List<Buildings> buildings)
+        {
+            foreach (Buildings building in buildings)
+            {
+                if (GetBuildingName(building.Building_Name) == null)
+                    Connection.Insert(building);
+                else
+                    SaveBuilding(building);
+            }
         }
 
         internal int SaveBuildingTechnology(Buildings buildings)
