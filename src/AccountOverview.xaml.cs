@@ -325,15 +325,15 @@ namespace StrategyGame
             int StonePM = StonePMX.Resource_Count;
             int StoneCM = StoneCMX.Resource_Count;
             int StoneFR = StonePM - StoneCM;
-            if (StonePM < 0)
+            if (StoneFR < 0)
             {
                 DisplayStonePM.TextColor = Color.Red;
             }
-            if (StonePM > 0)
+            if (StoneFR > 0)
             {
                 DisplayStonePM.TextColor = Color.Green;
             }
-            if (StonePM == 0)
+            if (StoneFR == 0)
             {
                 DisplayStonePM.TextColor = Color.Default;
             }
@@ -344,15 +344,15 @@ namespace StrategyGame
             int WoodPM = WoodPMX.Resource_Count;
             int WoodCM = WoodCMX.Resource_Count;
             int WoodFR = WoodPM - WoodCM;
-            if (WoodPM < 0)
+            if (WoodFR < 0)
             {
                 DisplayWoodPM.TextColor = Color.Red;
             }
-            if (WoodPM > 0)
+            if (WoodFR > 0)
             {
                 DisplayWoodPM.TextColor = Color.Green;
             }
-            if (WoodPM == 0)
+            if (WoodFR == 0)
             {
                 DisplayWoodPM.TextColor = Color.Default;
             }
@@ -363,15 +363,15 @@ namespace StrategyGame
             int IronPM = IronPMX.Resource_Count;
             int IronCM = IronCMX.Resource_Count;
             int IronFR = IronPM - IronCM;
-            if (IronPM < 0)
+            if (IronFR < 0)
             {
                 DisplayIronPM.TextColor = Color.Red;
             }
-            if (IronPM > 0)
+            if (IronFR > 0)
             {
                 DisplayIronPM.TextColor = Color.Green;
             }
-            if (IronPM == 0)
+            if (IronFR == 0)
             {
                 DisplayIronPM.TextColor = Color.Default;
             }
@@ -382,15 +382,15 @@ namespace StrategyGame
             int SpicesPM = SpicesPMX.Resource_Count;
             int SpicesCM = SpicesCMX.Resource_Count;
             int SpiceeFR = SpicesPM - SpicesCM;
-            if (SpicesPM < 0)
+            if (SpiceeFR < 0)
             {
                 DisplaySpicesPM.TextColor = Color.Red;
             }
-            if (SpicesPM > 0)
+            if (SpiceeFR > 0)
             {
                 DisplaySpicesPM.TextColor = Color.Green;
             }
-            if (SpicesPM == 0)
+            if (SpiceeFR == 0)
             {
                 DisplaySpicesPM.TextColor = Color.Default;
             }
@@ -400,15 +400,15 @@ namespace StrategyGame
             int CoalPM = CoalPMX.Resource_Count;
             int CoalCM = CoalCMX.Resource_Count;
             int CoalFR = CoalPM - CoalCM;
-            if (CoalPM < 0)
+            if (CoalFR < 0)
             {
                 DisplayCoalPM.TextColor = Color.Red;
             }
-            if (CoalPM > 0)
+            if (CoalFR > 0)
             {
                 DisplayCoalPM.TextColor = Color.Green;
             }
-            if (CoalPM == 0)
+            if (CoalFR == 0)
             {
                 DisplayCoalPM.TextColor = Color.Default;
             }
@@ -418,15 +418,15 @@ namespace StrategyGame
             int IronIngotPM = IronIngotPMX.Resource_Count;
             int IronIngotCM = IronIngotCMX.Resource_Count;
             int IronIngotFR = IronIngotPM - IronIngotCM;
-            if (IronIngotPM < 0)
+            if (IronIngotFR < 0)
             {
                 DisplayIronIngotPM.TextColor = Color.Red;
             }
-            if (IronIngotPM > 0)
+            if (IronIngotFR > 0)
             {
                 DisplayIronIngotPM.TextColor = Color.Green;
             }
-            if (IronIngotPM == 0)
+            if (IronIngotFR == 0)
             {
                 DisplayIronIngotPM.TextColor = Color.Default;
             }
@@ -436,15 +436,15 @@ namespace StrategyGame
             int WinePM = WinePMX.Resource_Count;
             int WineCM = WineCMX.Resource_Count;
             int WineFR = WinePM - WineCM;
-            if (WinePM < 0)
+            if (WineFR < 0)
             {
                 DisplayWinePM.TextColor = Color.Red;
             }
-            if (WinePM > 0)
+            if (WineFR > 0)
             {
                 DisplayWinePM.TextColor = Color.Green;
             }
-            if (WinePM == 0)
+            if (WineFR == 0)
             {
                 DisplayWinePM.TextColor = Color.Default;
             }
@@ -454,15 +454,15 @@ namespace StrategyGame
             int SaltPM = SaltPMX.Resource_Count;
             int SaltCM = SaltCMX.Resource_Count;
             int SaltFR = SaltPM - SaltCM;
-            if (SaltPM < 0)
+            if (SaltFR < 0)
             {
                 DisplaySaltPM.TextColor = Color.Red;
             }
-            if (SaltPM > 0)
+            if (SaltFR > 0)
             {
                 DisplaySaltPM.TextColor = Color.Green;
             }
-            if (SaltPM == 0)
+            if (SaltFR == 0)
             {
                 DisplaySaltPM.TextColor = Color.Default;
             }
@@ -472,15 +472,15 @@ namespace StrategyGame
             int MeatPM = MeatPMX.Resource_Count;
             int MeatCM = MeatCMX.Resource_Count;
             int MeatFR = MeatPM - MeatCM;
-            if (MeatPM < 0)
+            if (MeatFR < 0)
             {
                 DisplayMeatPM.TextColor = Color.Red;
             }
-            if (MeatPM > 0)
+            if (MeatFR > 0)
             {
                 DisplayMeatPM.TextColor = Color.Green;
             }
-            if (MeatPM == 0)
+            if (MeatFR == 0)
             {
                 DisplayMeatPM.TextColor = Color.Default;
             }

@@ -13,7 +13,7 @@ namespace StrategyGame
 		}
 
         /// <summary>
-        /// Both tap handlers open their editor modally above the barracks screen, which remains on
+        /// The tap handlers open their pages modally above the barracks screen, which remains on
         /// the stack underneath.
         /// </summary>
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
@@ -24,6 +24,11 @@ namespace StrategyGame
         private void TapGestureRecognizer_Tapped_1(object sender, EventArgs e)
         {
             Navigation.PushModalAsync(new WeaponUpgrader());
+        }
+
+        private void TapGestureRecognizer_Tapped_2(object sender, EventArgs e)
+        {
+            Navigation.PushModalAsync(new TroopTrainingOverview());
         }
     }
 }

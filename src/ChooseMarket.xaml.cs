@@ -7,7 +7,7 @@ namespace StrategyGame
     public partial class ChooseMarket : ContentPage
     {
         /// <summary>
-        /// The Buy and Sell handlers leave the page and the game state unchanged.
+        /// Buy opens the market to buy at and Sell the one to sell at, each modally over this page.
         /// </summary>
         public ChooseMarket()
         {
@@ -16,12 +16,12 @@ namespace StrategyGame
 
         void Buy(object sender, EventArgs e)
         {
-
+            Navigation.PushModalAsync(new BuyMarket());
         }
 
         void Sell(object sender, EventArgs e)
         {
-
+            Navigation.PushModalAsync(new Market());
         }
     }
 }

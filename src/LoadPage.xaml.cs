@@ -22,13 +22,19 @@ namespace StrategyGame
             database.loadBuildingDB();
             database.CharacterAdvantage();
             // Returning true keeps this timer firing every ten seconds for as long as the app
-            // runs; no handle is kept to stop it.
+            // runs; no handle is kept to stop it. The enemy attacks two minutes after the last
+            // attack, the first time two minutes into the game.
+            GlobalSettings.LastAttack = DateTime.Now;
             Xamarin.Forms.Device.StartTimer(TimeSpan.FromSeconds(10), () =>
             {
                 
                 if (GlobalSettings.Pause == false)
                 {
                     database.AddResourcesBasedonBuildings();
+                    if (DateTime.Now - GlobalSettings.LastAttack >= TimeSpan.FromMinutes(2))
+                    {
+                        database.ExecuteAttackAsync();
+                    }
                 }
 
                 return true;
@@ -37,7 +43,7 @@ namespace StrategyGame
             // Reset so the spin starts from zero if this page appears again.
             TestAnimation.Rotation = 0;
             await Navigation.PopModalAsync();
-            await Navigation.PushModalAsync(new GameTabbedPage());
+            await Application.Current.MainPage.Navigation.PushModalAsync(new GameTabbedPage());
         }
         
         

@@ -670,7 +670,7 @@ namespace StrategyGame.GameEngine
         internal int SaveBuildingTechnology(Buildings buildings)
         {
             Connection.Query<Buildings>("update Buildings set  Technology_Count=? where Building_Name=?",
-                 buildings.Building_Count, buildings.Building_Name);
+                 buildings.Technology_Count, buildings.Building_Name);
             return 1;
         }
 
@@ -1041,6 +1041,10 @@ namespace StrategyGame.GameEngine
                 int EnemyTotalArmy = rd.Next(1, 5);
                 GlobalSettings.LastAttack = DateTime.Now;
                 GlobalSettings.FirstAttack = DateTime.Now;
+                if (GlobalSettings.AngriffWarnung)
+                {
+                    await Application.Current.MainPage.Navigation.PushModalAsync(new AttackWarning());
+                }
                 resource = new Resources();
                 Resources trp = new Resources();
                 ETroopArmor = new Resources();
@@ -1098,18 +1102,18 @@ namespace StrategyGame.GameEngine
                 TaScx = eTactic;
 
                 // These rows are what the next call compares against (see above). Each one gets
-                // the value held in the variable passed with it.
+                // the value drawn for its own category.
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
                             ETScore, "EnemyTroopArmor");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                FgScx, "EnemyTroopMeele");
+                MaScx, "EnemyTroopMeele");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                MaScx, "EnemyTroopRange");
+                RaScx, "EnemyTroopRange");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                RaScx, "EnemyTroopFoot");
+                FgScx, "EnemyTroopFoot");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
                 TaScx, "EnemyTroopTactic");
@@ -1122,6 +1126,7 @@ namespace StrategyGame.GameEngine
                 int foot = TroopFoot.Resource_Count - ETroopFoot.Resource_Count;
                 int Tactic = TroopTactic.Resource_Count - ETroopTactic.Resource_Count;
                 PlayerTroops = resource.Resource_Count;
+                Loss = resource.Resource_Count;
                 EnemyTroopCount = EnemyTroops.Resource_Count;
 
                 // ArmorScore counts the winning categories, 0 to 5. Exactly one of the branches
@@ -1359,7 +1364,20 @@ namespace StrategyGame.GameEngine
                     CastelHealth -= SiegeRemove;
                     Castle.Resource_Count = Convert.ToInt32(CastelHealth);
                     SaveResource(Castle);
+                    await Application.Current.MainPage.Navigation.PushModalAsync(new CastleFightOverview());
+                    if (CastelHealth <= 0)
+                    {
+                        await Application.Current.MainPage.Navigation.PushModalAsync(new LostFightPage());
+                    }
                 }
+
+                // The troops this attack cost and the health the siege took are added to the
+                // FallenTroops and Damage rows.
+                Loss -= resource.Resource_Count;
+                Deaths.Resource_Count += Convert.ToInt32(Loss);
+                Damage.Resource_Count += Convert.ToInt32(SiegeRemove);
+                SaveResource(Deaths);
+                SaveResource(Damage);
 
                 resource = null;
                 EnemyTroops = null;
