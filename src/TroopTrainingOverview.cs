@@ -26,8 +26,6 @@ namespace StrategyGame
             // Each troop costs 5 coins, so 20 troops cost 100.
             int cost = 5 * convert;
 
-            InitializeComponent();
-
             database = new ToDoDatabase();
 
             Resources TroopAmount = new Resources();

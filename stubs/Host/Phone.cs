@@ -30,7 +30,7 @@ namespace StrategyGame.Host
             {
                 MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, alert) =>
                 {
-                    output.WriteLine("!! " + alert.Title + ": " + alert.Message + " [" + alert.Accept + "]");
+                    output.WriteLine("!! " + alert.Title + ": " + alert.Message + " [" + (alert.Accept ?? alert.Cancel) + "]");
                     alert.SetResult(true);
                 });
                 var app = new App();
