@@ -55,6 +55,8 @@ namespace StrategyGame.Tests
                 Assert.Equal(1000 - Convert.ToInt32(enemy * multiplier[won]), Count("Troop"));
                 Assert.False(GlobalSettings.PlayerHasLessThan0Troops);
                 Assert.Equal(won, GlobalSettings.WinPonts);
+                Assert.InRange(Count("EnemyTroopMeele"), 1, 9);
+                Assert.InRange(Count("EnemyTroopFoot"), 1, 9);
             }
         }
 
