@@ -33,7 +33,9 @@ namespace StrategyGame.Host
                     queue.Add(() => d(state));
         }
 
-        public override void Send(SendOrPostCallback d, object state) => Invoke(() => { d(state); return 0; });
+        public override void Send(SendOrPostCallback d, object state) => Invoke(() => d(state));
+
+        public void Invoke(Action action) => Invoke(() => { action(); return 0; });
 
         /// <summary>Runs f on the loop and waits for it; an exception it throws is a crash.</summary>
         public T Invoke<T>(Func<T> f)

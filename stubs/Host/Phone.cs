@@ -15,12 +15,10 @@ namespace StrategyGame.Host
     {
         public MainLoop Loop { get; } = new MainLoop();
         readonly ModalNavigation navigation;
-        readonly TextWriter output;
 
         /// <summary>Starts the game as the phone does, with its data in root.</summary>
         public Phone(string root, TextWriter output)
         {
-            this.output = output;
             navigation = new ModalNavigation(Loop);
             Device.PlatformServices = new PlatformServices(Loop);
             DependencyService.Register<ISystemResourcesProvider, SystemResources>();
@@ -37,7 +35,6 @@ namespace StrategyGame.Host
                 app.NavigationProxy.Inner = navigation;
                 navigation.TopChanged += () => output.WriteLine(Describe());
                 navigation.Show(app.MainPage);
-                return app;
             });
         }
 
@@ -55,26 +52,22 @@ namespace StrategyGame.Host
                 button.SendClicked();
             else
                 view?.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault()?.SendTapped(view);
-            return 0;
         });
 
         public void Pick(string name, int index) => Loop.Invoke(() =>
         {
             if (Find(name) is Picker picker)
                 picker.SelectedIndex = index;
-            return 0;
         });
 
         public void Tab(string title) => Loop.Invoke(() =>
         {
-            Page tab = (navigation.Top as TabbedPage)?.Children.FirstOrDefault(p => p.Title == title);
-            if (tab == null)
-                return 0;
-            var tabbed = (TabbedPage)navigation.Top;
-            tabbed.CurrentPage.SendDisappearing();
-            tabbed.CurrentPage = tab;
-            tab.SendAppearing();
-            return 0;
+            if (navigation.Top is TabbedPage tabbed && tabbed.Children.FirstOrDefault(p => p.Title == title) is Page tab)
+            {
+                tabbed.CurrentPage.SendDisappearing();
+                tabbed.CurrentPage = tab;
+                tab.SendAppearing();
+            }
         });
 
         /// <summary>The back button: the top page may handle it, else the top modal page is popped.</summary>
@@ -82,7 +75,6 @@ namespace StrategyGame.Host
         {
             if (!navigation.Top.SendBackButtonPressed() && navigation.ModalStack.Count > 0)
                 Application.Current.MainPage.Navigation.PopModalAsync();
-            return 0;
         });
 
         /// <summary>Lets timers and delays run for that long.</summary>
@@ -175,7 +167,7 @@ namespace StrategyGame.Host
 
         public void Dispose()
         {
-            Loop.Invoke(() => { MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName); return 0; });
+            Loop.Invoke(() => MessagingCenter.Unsubscribe<Page, AlertArguments>(this, Page.AlertSignalName));
             Loop.Stop();
         }
     }

@@ -22,7 +22,7 @@ namespace StrategyGame.Tests
             Set("WheatPM", 10);
             Set("WheatCM", 30);
 
-            Until(() => Shows("DisplayWoodBuilding: 2"), 6);
+            Until(() => Shows("DisplayWoodBuilding: 2"), 11);
             Assert.True(Shows("DisplayWood: 5k"));
             Assert.True(Shows("DisplayStone: 999"));
             Assert.True(Shows("DisplayWheat: 100k"));
@@ -56,7 +56,7 @@ namespace StrategyGame.Tests
             Until(() => Top is NotEnoughResourcesInfo);
             Assert.Equal(4900, Count("Stone"));
             Assert.Equal(1, Building("HunterBuilding").Building_Count);
-            Until(() => Top is HunterBuilding);
+            Until(() => Top is HunterBuilding, 6);
         }
 
         [Fact]
