@@ -50,16 +50,16 @@ namespace StrategyGame
 
         /// <summary>
         /// The labels keep their XAML values until the first tick, which comes five seconds after
-        /// construction, not immediately.
+        /// the page appears, not immediately.
         /// </summary>
         public AccountOverview ()
 		{
 			InitializeComponent ();
             database = new ToDoDatabase();
-            // Returning true reschedules the callback every five seconds. Nothing here returns
-            // false, so it repeats for the life of the app, including while a modal page covers
-            // this one.
-            Device.StartTimer(TimeSpan.FromSeconds(5), () =>
+            // Returning true reschedules the callback every five seconds while the page is shown.
+            // It stops while the page is left or a modal page covers it, and starts again when the
+            // page appears.
+            this.StartTimerWhileShown(TimeSpan.FromSeconds(5), () =>
             {
                 RefreshList();
                 return true;

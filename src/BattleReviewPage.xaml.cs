@@ -27,9 +27,9 @@ namespace StrategyGame
             InitializeComponent();
             database = new ToDoDatabase();
 
-            // Returning true keeps the timer firing every second for as long as the app runs,
-            // including after this page is closed, so RefreshList keeps querying the database.
-            Device.StartTimer(TimeSpan.FromSeconds(1), () => //Executed every second
+            // Returning true keeps the timer firing every second while this page is shown. It stops
+            // when the page is left or closed and starts again when the page appears.
+            this.StartTimerWhileShown(TimeSpan.FromSeconds(1), () => //Executed every second
             {
                 RefreshList();
                 return true; //Returns true if timer should continue, returns false if we wish to stop it.

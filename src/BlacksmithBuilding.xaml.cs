@@ -20,7 +20,6 @@ namespace StrategyGame
         /// </summary>
         async void BuildLumberjackNow(object sender, EventArgs e)
         {
-            InitializeComponent();
             database = new ToDoDatabase();
 
             Buildings Building = new Buildings();

@@ -15,8 +15,8 @@ namespace StrategyGame
 			InitializeComponent ();
             database = new ToDoDatabase();
             // Returning true reschedules the callback, so the four labels are reread from the
-            // database once a second from construction on.
-            Device.StartTimer(TimeSpan.FromSeconds(1), () =>
+            // database once a second while the page is shown.
+            this.StartTimerWhileShown(TimeSpan.FromSeconds(1), () =>
             {
                 RefreshList();
                 return true; // runs again, or false to stop

@@ -8,7 +8,7 @@ namespace StrategyGame
     {
         /// <summary>
         /// Index of the shown character, 1 to 6, matching GlobalSettings.Character. 0 means no tap
-        /// yet. The back handler can leave it at 7.
+        /// yet. The back handler can leave it at 7, which both handlers take as 1.
         /// </summary>
         int number = 0;
 
@@ -25,7 +25,7 @@ namespace StrategyGame
         {
             CharacterText.Text = "Bonus";
 
-            number++;
+            number = number % 6 + 1;
 
             if (number == 1)
             {
@@ -138,18 +138,26 @@ namespace StrategyGame
         }
 
         /// <summary>
-        /// Back tap. It updates only the portrait and GlobalSettings.Character. The bonus icons and
-        /// labels stay as the forward handler or the branch for 5 left them.
+        /// Back tap. It sets the portrait, GlobalSettings.Character and the bonus icons and labels
+        /// as the forward handler does for the same character.
         /// </summary>
         void TapGestureRecognizer_Tapped_2(object sender, EventArgs e)
         {
-            number--;
+            number = (number + 4) % 6 + 1;
 
             if (number == 1)
             {
                 DisplayCharacter.Source = "Male_02_R.png";
 
                 GameEngine.GlobalSettings.Character = 1;
+
+                DisplayAdvantage1.Source = "Male_05_T.png";
+                DisplayAdvantage2.Source = "";
+                DisplayAdvantage3.Source = "";
+
+                A1Label.Text = "400";
+                A2Label.Text = "";
+                A3Label.Text = "";
             }
 
             if (number == 2)
@@ -157,6 +165,14 @@ namespace StrategyGame
                 DisplayCharacter.Source = "Male_08_R.png";
 
                 GameEngine.GlobalSettings.Character = 2;
+
+                DisplayAdvantage1.Source = "Salt_R.png";
+                DisplayAdvantage2.Source = "";
+                DisplayAdvantage3.Source = "";
+
+                A1Label.Text = "400";
+                A2Label.Text = "";
+                A3Label.Text = "";
             }
 
             if (number == 3)
@@ -164,6 +180,14 @@ namespace StrategyGame
                 DisplayCharacter.Source = "Male_11_R.png";
 
                 GameEngine.GlobalSettings.Character = 3;
+
+                DisplayAdvantage1.Source = "Wood_Log_1_R.png";
+                DisplayAdvantage2.Source = "Stone_1_R.png";
+                DisplayAdvantage3.Source = "Coin_R.png";
+
+                A1Label.Text = "100";
+                A2Label.Text = "50";
+                A3Label.Text = "25";
             }
 
             if (number == 4)
@@ -171,6 +195,14 @@ namespace StrategyGame
                 DisplayCharacter.Source = "Male_13_R.png";
 
                 GameEngine.GlobalSettings.Character = 4;
+
+                DisplayAdvantage1.Source = "Coin_R.png";
+                DisplayAdvantage2.Source = "";
+                DisplayAdvantage3.Source = "";
+
+                A1Label.Text = "400";
+                A2Label.Text = "";
+                A3Label.Text = "";
             }
 
             if (number == 5)
@@ -179,9 +211,13 @@ namespace StrategyGame
 
                 GameEngine.GlobalSettings.Character = 5;
 
-                DisplayAdvantage1.Source = "Wood_Log_1_R.png";
-                DisplayAdvantage2.Source = "Stone_1_R.png";
-                DisplayAdvantage3.Source = "Coin_R.png";
+                DisplayAdvantage1.Source = "Male_14_R.png";
+                DisplayAdvantage2.Source = "";
+                DisplayAdvantage3.Source = "";
+
+                A1Label.Text = "100";
+                A2Label.Text = "";
+                A3Label.Text = "";
             }
 
             if (number == 6)
@@ -189,10 +225,18 @@ namespace StrategyGame
                 DisplayCharacter.Source = "Male_16_R.png";
 
                 GameEngine.GlobalSettings.Character = 6;
+
+                DisplayAdvantage1.Source = "Fortifications_R_001.png";
+                DisplayAdvantage2.Source = "";
+                DisplayAdvantage3.Source = "";
+
+                A1Label.Text = "400";
+                A2Label.Text = "";
+                A3Label.Text = "";
             }
 
-            // Wraps backward. From 1, or from the untouched 0 which becomes -1, it jumps to 7, so
-            // the next back tap shows character 6.
+            // Wraps backward. From 1 it jumps to 7, so the next back tap shows character 6 and the
+            // next forward tap character 2.
             if (number < 2)
             {
                 number = 7;

@@ -20,7 +20,6 @@ namespace StrategyGame
         /// </summary>
         private async void BuildLumberjackNow(object sender, EventArgs e)
         {
-            InitializeComponent();
             database = new ToDoDatabase();
             Buildings ItemBuilding = new Buildings();
             Resources ItemResWood = new Resources();

@@ -98,9 +98,7 @@ namespace StrategyGame
         private void Row8(object sender, EventArgs e)
         {
             Navigation.PopModalAsync();
-            // This eighth row stores 7, the same ID as Row7, so tapping either gives the troop the
-            // same footwear.
-            GlobalSettings.TroopFootwearID = 7;
+            GlobalSettings.TroopFootwearID = 8;
         }
     }
 }

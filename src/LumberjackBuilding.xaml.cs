@@ -21,7 +21,6 @@ namespace StrategyGame
         /// </summary>
         private async void BuildLumberjackNow(object sender, EventArgs e)
         {
-            InitializeComponent();
             database = new ToDoDatabase();
 
            Buildings building = new Buildings();

@@ -14,13 +14,15 @@ namespace StrategyGame
         }
 
         /// <summary>
-        /// Sells the chosen amount of wood or stone for salt at 5 salt per unit. Any other resource
-        /// in the picker changes nothing here.
+        /// Sells the chosen amount of wood for 5 salt per unit, or of stone for 10, as the preview
+        /// shows. Any other resource in the picker changes nothing here. Does nothing until both
+        /// pickers have a selection.
         /// </summary>
         private async void Button_Clicked(object sender, EventArgs e)
         {
-            // Both pickers need a selection here, since a SelectedIndex of -1 makes the Items
-            // lookup throw.
+            if (ChooseAmount.SelectedIndex < 0 || ResourcePicker.SelectedIndex < 0)
+                return;
+
             string SelectedAmount = ChooseAmount.Items[ChooseAmount.SelectedIndex];
             string SelectedResource = ResourcePicker.Items[ResourcePicker.SelectedIndex];
 
@@ -67,14 +69,14 @@ namespace StrategyGame
 
             if (SelectedResource == "Stone")
             {
-                CalculatedSalt = 5;
+                CalculatedSalt = 10;
                 Count = Amount;
                 ResourceCount = database.GetResourceCount("Stone");
                 SaltCount = database.GetResourceCount("Salt");
                 if (ResourceCount.Resource_Count + 1 > Amount)
                 {
                     ResourceCount.Resource_Count = ResourceCount.Resource_Count - Count;
-                    // Stone is credited at 5 salt per unit here. Example: 20 stone gives 100 salt.
+                    // Stone is credited at 10 salt per unit here. Example: 20 stone gives 200 salt.
                     SaltCount.Resource_Count = SaltCount.Resource_Count + Count * CalculatedSalt;
                     database.SaveResource(ResourceCount);
                     database.SaveResource(SaltCount);
@@ -96,10 +98,13 @@ namespace StrategyGame
         /// Preview only: fills the labels without reading or writing the database. The rates per
         /// unit are wood 5, stone 10, coal 2, and 1 for wheat, iron, meat, wine and ironore.
         /// Example: 20 coal shows 40 salt. Bread has no case here, so its labels keep their old
-        /// text.
+        /// text. Does nothing until both pickers have a selection.
         /// </summary>
         private void ChooseAmount_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (ChooseAmount.SelectedIndex < 0 || ResourcePicker.SelectedIndex < 0)
+                return;
+
             string ChoosenAmount = ChooseAmount.Items[ChooseAmount.SelectedIndex];
             string ResourcePick = ResourcePicker.Items[ResourcePicker.SelectedIndex];
 
@@ -196,7 +201,8 @@ namespace StrategyGame
                 DisplayResource.Source = "Wood_Log_1_R.png";
                 DisplayResource1.Source = "Wood_Log_1_R.png";
                 // Changing SelectedIndex raises ChooseAmount_SelectedIndexChanged, which refreshes
-                // the preview. If the index is already 0, the event does not fire.
+                // the preview. If the index is already 0, the event does not fire, so the preview
+                // is refreshed at the end.
                 ChooseAmount.SelectedIndex = 0;
                 
             }
@@ -286,6 +292,7 @@ namespace StrategyGame
                 ChooseAmount.SelectedIndex = 0;
 
             }
+            ChooseAmount_SelectedIndexChanged(sender, e);
         }
     }
 }

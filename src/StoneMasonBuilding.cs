@@ -27,8 +27,6 @@ namespace StrategyGame
         /// </summary>
         private async void BuildLumberjackNow(object sender, EventArgs e)
         {
-            InitializeComponent();
-
             database = new ToDoDatabase();
 
             Buildings testingBuilding = new Buildings();

@@ -23,8 +23,6 @@ namespace StrategyGame
         }
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            InitializeComponent();
-
             database = new ToDoDatabase();
 
             Resources hej = new Resources();
@@ -32,12 +30,14 @@ namespace StrategyGame
             Resources Wood = database.GetResourceCount("Wood");
 
             buildingTest = database.GetBuildingName("WoodBuilding");
-            // Research needs at least 51 Wood. Only the WoodBuilding technology count is changed
-            // and saved, and the Wood row is not rewritten.
+            // Research needs at least 51 Wood and costs 50. The WoodBuilding technology count and
+            // the Wood row are saved.
             if (Wood.Resource_Count > 50)
             {
                 buildingTest.Technology_Count += 1;
+                Wood.Resource_Count -= 50;
                 database.SaveBuildingTechnology(buildingTest);
+                database.SaveResource(Wood);
                 // Shows the new technology level.
                 DisplayAlert("Task", buildingTest.Technology_Count.ToString(), "ok");
             }

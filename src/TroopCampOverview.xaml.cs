@@ -19,9 +19,9 @@ namespace StrategyGame
 		{
 			database = new ToDoDatabase();
 			InitializeComponent ();
-			// Returning true keeps the timer firing forever; nothing here stops it when the page
-			// is left, so polling continues.
-			Device.StartTimer(new TimeSpan(0,0,1), () =>
+			// Returning true keeps the timer firing while the page is shown; it stops when the page
+			// is left and starts again when the page appears.
+			this.StartTimerWhileShown(new TimeSpan(0,0,1), () =>
 			{
 
 				RefreshList();

@@ -14,17 +14,20 @@ namespace StrategyGame
 
         /// <summary>
         /// Builds the page and starts the once-a-second stat refresh. No stats are computed before
-        /// the first tick, so the labels show their XAML defaults for up to a second.
+        /// the first tick, so the labels show their XAML defaults for a second after the page
+        /// appears.
         /// </summary>
         public TroopEditor()
 
         {
             InitializeComponent();
-            // The callback returns true, so the timer keeps firing every second for as long as the
-            // app runs. This timer is the only caller of RefreshList here, so selections made in
-            // the pickers reach the labels on the next tick. Xamarin.Forms runs the callback on
-            // the UI thread, which allows the label and image updates inside it.
-            Device.StartTimer(TimeSpan.FromSeconds(1), () =>
+            // The callback returns true, so the timer keeps firing every second while the page is
+            // shown. It stops while a picker or the game page covers it or it is closed, and
+            // starts again when the page appears. This timer is the only caller of RefreshList
+            // here, so selections made in the pickers reach the labels on the next tick.
+            // Xamarin.Forms runs the callback on the UI thread, which allows the label and image
+            // updates inside it.
+            this.StartTimerWhileShown(TimeSpan.FromSeconds(1), () =>
             {
                 RefreshList();
                 return true;
@@ -814,6 +817,13 @@ namespace StrategyGame
             int CTB = GlobalSettings.TroopPrice;
             int NTG = GlobalSettings.TroopAmount;
             database = new ToDoDatabase();
+            // Coins must cover the price, or the not-enough-resources page opens and nothing is
+            // saved.
+            if (database.GetResourceCount("Coins").Resource_Count < CTB)
+            {
+                Navigation.PushModalAsync(new NotEnoughResourcesInfo());
+                return;
+            }
             Resources CoinTable = new Resources();
             Resources TroopTable = new Resources();
             Resources TroopRange = new Resources();
@@ -846,8 +856,8 @@ namespace StrategyGame
             database.SaveResource(TroopTactic);
 
             // Coins and troops are read-modify-write by name. Example: 120 coins and 3 troops,
-            // buying 5 at price 50, leaves 70 coins and 8 troops. The subtraction has no lower
-            // bound in this method.
+            // buying 5 at price 50, leaves 70 coins and 8 troops. The check above keeps coins at
+            // zero or above.
             CoinTable = database.GetResourceCount("Coins");
             TroopTable = database.GetResourceCount("Troop");
 

@@ -20,8 +20,10 @@ namespace StrategyGame
 
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            // Needs a picker selection whose item text is an integer. With SelectedIndex -1 the
-            // indexer throws.
+            // Does nothing until the picker has a selection; its item text must be an integer.
+            if (AmountOfTroops.SelectedIndex < 0)
+                return;
+
             var convert = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
             // Each troop costs 5 coins, so 20 troops cost 100.
             int cost = 5 * convert;
@@ -34,9 +36,9 @@ namespace StrategyGame
             TroopAmount = database.GetResourceCount("Troop");
             CoinAmount = database.GetResourceCount("Coins");
 
-            // Coins must exceed the cost: with exactly 100 coins, 20 troops are refused and the
-            // page closes instead.
-            if (CoinAmount.Resource_Count > cost)
+            // Coins must cover the cost: with exactly 100 coins, 20 troops are trained. With less,
+            // the page closes instead.
+            if (CoinAmount.Resource_Count >= cost)
             {
                 TroopAmount.Resource_Count += convert;
                 CoinAmount.Resource_Count -= cost;

@@ -15,11 +15,11 @@ namespace StrategyGame
         public WeaponUpgrader()
         {
             InitializeComponent();
-            Device.StartTimer(TimeSpan.FromSeconds(1), () =>
+            this.StartTimerWhileShown(TimeSpan.FromSeconds(1), () =>
             {
                 RefreshList();
-                // Returning true keeps the timer running for good, so it goes on firing even after
-                // the page is closed.
+                // Returning true keeps the timer running while the page is shown. It stops when a
+                // buy page covers it or it is closed, and starts again when the page appears.
                 return true;
             });
 
@@ -118,9 +118,7 @@ namespace StrategyGame
             // as any tier flag is active.
             GlobalSettings.NeueWaffe = true;
             
-            // Character is forced to 1 here, so the check below always passes. This also changes
-            // which gear the picker pages show afterwards.
-            GlobalSettings.Character = 1;
+            // As for tiers 2 to 5, the buy page opens only when Character is 1.
             if (GlobalSettings.Character == 1)
             {
             Navigation.PushModalAsync(new PoleArms1BuyPage());

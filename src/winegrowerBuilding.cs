@@ -19,8 +19,6 @@ namespace StrategyGame
         /// </summary>
         private async void BuildLumberjackNow(object sender, EventArgs e)
         {
-            InitializeComponent();
-
             database = new ToDoDatabase();
 
             Buildings testingBuilding = new Buildings();

@@ -80,7 +80,6 @@ namespace StrategyGame.GameEngine
                 resource.Resource_Name = "Coal";
                 resource.Resource_Count = 0;
                 Connection.Insert(resource);
-                Connection.Insert(resource);
 
                 resource.Resource_Name = "IronIngot";
                 resource.Resource_Count = 0;
@@ -1332,7 +1331,7 @@ namespace StrategyGame.GameEngine
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
-                    if (attacktotal - PlayerTroops < 0)
+                    if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
                         GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);

@@ -118,12 +118,22 @@ namespace StrategyGame.Tests
             Until(() => Top is ChooseMarket);
             Phone.Tap("Sell");
             Until(() => Top is Market);
+            Phone.Tap("SellButton");
+            Phone.Pick("ChooseAmount", 3);
+            Phone.Pick("ResourcePicker", 1);
             Phone.Pick("ResourcePicker", 0);
+            Assert.True(Shows("SaltLabel: 5"));
             Phone.Pick("ChooseAmount", 3);
             Assert.True(Shows("SaltLabel: 250"));
             Phone.Tap("SellButton");
             Assert.Equal(5050, Count("Wood"));
             Assert.Equal(250, Count("Salt"));
+            Phone.Pick("ResourcePicker", 1);
+            Phone.Pick("ChooseAmount", 1);
+            Assert.True(Shows("SaltLabel: 50"));
+            Phone.Tap("SellButton");
+            Assert.Equal(4995, Count("Stone"));
+            Assert.Equal(300, Count("Salt"));
 
             Phone.Tap("Back");
             Until(() => Top is ChooseMarket);
@@ -133,14 +143,14 @@ namespace StrategyGame.Tests
             Phone.Pick("ChooseAmount", 2);
             Assert.True(Shows("SaltLabel: 100"));
             Phone.Tap("SellButton");
-            Assert.Equal(5010, Count("Stone"));
-            Assert.Equal(150, Count("Salt"));
+            Assert.Equal(5005, Count("Stone"));
+            Assert.Equal(200, Count("Salt"));
 
             Phone.Pick("ChooseAmount", 4);
             Phone.Tap("SellButton");
             Until(() => Top is NotEnoughResourcesInfo);
-            Assert.Equal(5010, Count("Stone"));
-            Assert.Equal(150, Count("Salt"));
+            Assert.Equal(5005, Count("Stone"));
+            Assert.Equal(200, Count("Salt"));
         }
 
         [Fact]
@@ -161,10 +171,11 @@ namespace StrategyGame.Tests
             Until(() => Printed.Contains("!! Task: 1 [ok]"));
             Assert.Equal(1, Building("WoodBuilding").Technology_Count);
             Assert.Equal(2, Building("WoodBuilding").Building_Count);
+            Assert.Equal(1, Count("Wood"));
 
             GlobalSettings.Pause = false;
-            Until(() => Count("Wood") != 51, 12);
-            Assert.Equal(101, Count("Wood"));
+            Until(() => Count("Wood") != 1, 12);
+            Assert.Equal(51, Count("Wood"));
         }
     }
 }

@@ -38,10 +38,21 @@ namespace StrategyGame.Tests
             Assert.True(Shows("A3Label: 25"));
             Phone.Tap("Previous");
             Assert.Equal(2, GlobalSettings.Character);
+            Assert.True(Shows("DisplayAdvantage1: (Salt_R.png)  A1Label: 400"));
+            Assert.False(Shows("A2Label: 50"));
+            Phone.Tap("Previous");
+            Phone.Tap("Next");
+            Assert.Equal(2, GlobalSettings.Character);
+            Phone.Tap("Previous");
+            Phone.Tap("Previous");
+            Phone.Tap("Previous");
+            Assert.True(Shows("DisplayCharacter: (Male_15_R.png)"));
+            Assert.True(Shows("DisplayAdvantage1: (Male_14_R.png)  A1Label: 100"));
+            Assert.False(Shows("Stone_1_R.png"));
 
             Phone.Tap("Back");
             Until(() => Top is PreStart);
-            Assert.True(Shows("DisplayCharacter: (Male_08_R.png)"));
+            Assert.True(Shows("DisplayCharacter: (Male_15_R.png)"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using StrategyGame.GameEngine;
+using Xamarin.Forms;
 using Xunit;
 
 namespace StrategyGame.Tests
@@ -23,6 +24,10 @@ namespace StrategyGame.Tests
             OpenBarracks("Troop editor");
             Until(() => Top is TroopEditor);
 
+            Phone.Tap("TroopFootwear");
+            Until(() => Top is FootwearPicker);
+            Phone.Tap("Other");
+            Until(() => Top is TroopEditor);
             Phone.Tap("TroopMainPlate");
             Until(() => Top is MainPlatePicker);
             Phone.Tap("Leather");
@@ -42,12 +47,25 @@ namespace StrategyGame.Tests
 
             Phone.Pick("AmountOfTroops", 1);
             Assert.True(Shows("CoinLabel: 50"));
+            Set("Coins", 49);
+            Phone.Tap("Buy");
+            Until(() => Top is NotEnoughResourcesInfo);
+            Assert.Equal(49, Count("Coins"));
+            Assert.Equal(0, Count("Troop"));
+            Until(() => Top is TroopEditor, 6);
+
+            Set("Coins", 500);
             Phone.Tap("Buy");
             Until(() => Top is GameTabbedPage);
             Assert.Equal(1, Count("TroopArmor"));
             Assert.Equal(2, Count("TroopFoot"));
             Assert.Equal(450, Count("Coins"));
             Assert.Equal(5, Count("Troop"));
+
+            // The editor left beneath the game tabs no longer rewrites the stats.
+            GlobalSettings.P_TroopArmor = 9;
+            Phone.Wait(1.5);
+            Assert.Equal(9, GlobalSettings.P_TroopArmor);
         }
 
         [Fact]
@@ -65,6 +83,11 @@ namespace StrategyGame.Tests
             Assert.False(Shows("Weapon2:"));
             Assert.False(Shows("Banded:"));
 
+            GlobalSettings.Character = 2;
+            Phone.Tap("Weapon1");
+            Assert.True(Top is WeaponUpgrader);
+            Assert.Equal(2, GlobalSettings.Character);
+            GlobalSettings.Character = 1;
             Phone.Tap("Weapon1");
             Until(() => Top is PoleArms1BuyPage);
             Phone.Tap("Buy");
@@ -93,6 +116,7 @@ namespace StrategyGame.Tests
         {
             OpenBarracks("Troop training");
             Until(() => Top is TroopTrainingOverview);
+            Phone.Tap("Train");
             Phone.Pick("AmountOfTroops", 2);
             Assert.True(Shows("TroopLabel: 10"));
             Assert.True(Shows("CoinLabel: 50"));
@@ -100,12 +124,12 @@ namespace StrategyGame.Tests
             Assert.Equal(10, Count("Troop"));
             Assert.Equal(450, Count("Coins"));
 
-            Set("Coins", 50);
+            Set("Coins", 49);
             Phone.Pick("AmountOfTroops", 2);
             Phone.Tap("Train");
             Until(() => Top is GameTabbedPage);
             Assert.Equal(10, Count("Troop"));
-            Assert.Equal(50, Count("Coins"));
+            Assert.Equal(49, Count("Coins"));
         }
 
         [Fact]
@@ -126,6 +150,15 @@ namespace StrategyGame.Tests
             Phone.Tab("Troops");
             Until(() => Shows("ArmorIndikator: 2") && Shows("MeeleIndikator: 3") && Shows("RangeIndikator: 4")
                 && Shows("FootIndikator: 5") && Shows("StrategyIndikator: 6") && Shows("TroopIndikator: 7"), 2);
+
+            // A tab that is left stops its refresh and takes it up again when shown.
+            Phone.Tab("Castle");
+            Set("Troop", 8);
+            Phone.Wait(1.5);
+            var camp = Phone.Loop.Invoke(() => ((TabbedPage)Top).Children[4].FindByName<Label>("TroopIndikator").Text);
+            Assert.Equal("7", camp);
+            Phone.Tab("Troops");
+            Until(() => Shows("TroopIndikator: 8"), 2);
         }
     }
 }
