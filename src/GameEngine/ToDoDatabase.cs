@@ -724,9 +724,7 @@ namespace StrategyGame.GameEngine
         public bool AddResourcesBasedonBuildings()
         {
             List<Buildings> buildings = Connection.Query<Buildings>("select * from buildings");
-            Technology technology = new Technology();
             Resources resources = new Resources();
-            Resources pm = new Resources();
             double pmValue = 0; 
             int pmReduce = 0; 
             int Fuel = 0;
@@ -1008,25 +1006,11 @@ namespace StrategyGame.GameEngine
             Resources ETroopFoot = new Resources();
             Resources ETroopTactic = new Resources();
             int ArmorScore = 0;
-            int MeeleScore = 0;
-            int RkScx = 0;
-            int ETScore = 0;
-            int FgScx = 0;
-            int MaScx = 0;
-            int RaScx = 0;
-            int TaScx = 0;
-            int FoScx = 0;
-            int Rk = 0;
-            double needRbyCastleHealth;
-            int EnemyTroopCount = 0;
             int SupSize = 0;
-            int Defeats = 0;
             int NumberOfAttack = 0;
             double Loss = 0;
             int PlayerTroops = 0;
             double attacktotal = 0;
-            int EnemyArmyStrength = 0;
-            int ArmyStrength = 0;
             // TimeSpan.Seconds is only the seconds component (0 to 59), not TotalSeconds, and it
             // is not used by the level 1 branch.
             double times = timeSincelastAttacks.Seconds;
@@ -1044,19 +1028,6 @@ namespace StrategyGame.GameEngine
                 {
                     await Application.Current.MainPage.Navigation.PushModalAsync(new AttackWarning());
                 }
-                resource = new Resources();
-                Resources trp = new Resources();
-                ETroopArmor = new Resources();
-                ETroopMeele = new Resources();
-                ETroopRange = new Resources();
-                ETroopFoot = new Resources();
-                ETroopTactic = new Resources();
-                TroopArmor = new Resources();
-                TroopMeele = new Resources();
-                TroopRange = new Resources();
-                TroopFoot = new Resources();
-                TroopTactic = new Resources();
-                Castle = new Resources();
                 resource = GetResourceCount("Troop");
                 EnemyTroops = GetResourceCount("EnemyTroop");
                 Castle = GetResourceCount("CastleHealth");
@@ -1094,28 +1065,22 @@ namespace StrategyGame.GameEngine
 
                 int eTactic = rd.Next(0, 10);
 
-                ETScore = eArmor;
-                FgScx = eFoot;
-                MaScx = eMeele;
-                RaScx = eRange;
-                TaScx = eTactic;
-
                 // These rows are what the next call compares against (see above). Each one gets
                 // the value drawn for its own category.
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                            ETScore, "EnemyTroopArmor");
+                            eArmor, "EnemyTroopArmor");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                MaScx, "EnemyTroopMeele");
+                eMeele, "EnemyTroopMeele");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                RaScx, "EnemyTroopRange");
+                eRange, "EnemyTroopRange");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                FgScx, "EnemyTroopFoot");
+                eFoot, "EnemyTroopFoot");
 
                 this.Connection.Query<Resources>("update Resources set Resource_count = ? where resource_name=?",
-                TaScx, "EnemyTroopTactic");
+                eTactic, "EnemyTroopTactic");
 
                 // Positive differences mean the player beats the stored enemy value in that
                 // category. Ties and negative values score nothing.
@@ -1126,7 +1091,6 @@ namespace StrategyGame.GameEngine
                 int Tactic = TroopTactic.Resource_Count - ETroopTactic.Resource_Count;
                 PlayerTroops = resource.Resource_Count;
                 Loss = resource.Resource_Count;
-                EnemyTroopCount = EnemyTroops.Resource_Count;
 
                 // ArmorScore counts the winning categories, 0 to 5. Exactly one of the branches
                 // below runs for it.
@@ -1141,7 +1105,6 @@ namespace StrategyGame.GameEngine
                 // lost, so 100 troops become 40.
                 if (ArmorScore == 0) 
                 {
-                    PlayerTroops = PlayerTroops;
                     attacktotal = SupSize * 5;
                     // Convert.ToInt32 rounds to nearest, with halves going to the even number. A
                     // loss of 9.6 becomes 10, and 2.5 becomes 2.
@@ -1155,16 +1118,16 @@ namespace StrategyGame.GameEngine
                     }
                     else 
                     {
-                        resource.Resource_Count = Convert.ToInt32(PlayerTroops);
+                        resource.Resource_Count = PlayerTroops;
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
                     if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
-                        GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);
+                        GlobalSettings.e_ReducePerTick = 0;
                     }
-                    else GlobalSettings.e_ReducePerTick = Convert.ToInt32(PlayerTroops / 5);
+                    else GlobalSettings.e_ReducePerTick = PlayerTroops / 5;
 
                     // This is not rounded. An attack total of 60 gives 12 per tick, and 9.6 gives
                     // 1.92.
@@ -1174,8 +1137,8 @@ namespace StrategyGame.GameEngine
                     // GlobalSettings is filled in before the overview page is pushed, so the page
                     // sees this attack's numbers. In this branch the enemy row is saved before the
                     // push and the player's troops after it.
-                    GlobalSettings.EnemyTroops = Convert.ToInt32(SupSize);
-                    EnemyTroops.Resource_Count = Convert.ToInt32(SupSize);
+                    GlobalSettings.EnemyTroops = SupSize;
+                    EnemyTroops.Resource_Count = SupSize;
                     SaveResource(EnemyTroops);
 
                     await Application.Current.MainPage.Navigation.PushModalAsync(new BattleOverviewPage()); 
@@ -1183,7 +1146,6 @@ namespace StrategyGame.GameEngine
                 }
                 if (ArmorScore == 1)
                 {
-                    PlayerTroops = PlayerTroops;
                     attacktotal = SupSize * 4;
                     PlayerTroops -= Convert.ToInt32(attacktotal);
                     if (PlayerTroops < 1)
@@ -1193,16 +1155,16 @@ namespace StrategyGame.GameEngine
                     }
                     else
                     {
-                        resource.Resource_Count = Convert.ToInt32(PlayerTroops);
+                        resource.Resource_Count = PlayerTroops;
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
                     if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
-                        GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);
+                        GlobalSettings.e_ReducePerTick = 0;
                     }
-                    else GlobalSettings.e_ReducePerTick = Convert.ToInt32(PlayerTroops / 5);
+                    else GlobalSettings.e_ReducePerTick = PlayerTroops / 5;
 
                     GlobalSettings.ReducePerTick = attacktotal / 5;
                     // In this branch and the ones below, the overview is pushed before either row
@@ -1212,13 +1174,12 @@ namespace StrategyGame.GameEngine
                     SaveResource(resource);
                     GlobalSettings.WinPonts = 1;
 
-                    GlobalSettings.EnemyTroops = Convert.ToInt32(SupSize);
-                    EnemyTroops.Resource_Count = Convert.ToInt32(SupSize);
+                    GlobalSettings.EnemyTroops = SupSize;
+                    EnemyTroops.Resource_Count = SupSize;
                     SaveResource(EnemyTroops);
                 }
                 if (ArmorScore == 2)
                 {
-                    PlayerTroops = PlayerTroops;
                     attacktotal = SupSize * 3;
                     PlayerTroops -= Convert.ToInt32(attacktotal);
                     if (PlayerTroops < 1)
@@ -1228,30 +1189,29 @@ namespace StrategyGame.GameEngine
                     }
                     else
                     {
-                        resource.Resource_Count = Convert.ToInt32(PlayerTroops);
+                        resource.Resource_Count = PlayerTroops;
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
                     if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
-                        GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);
+                        GlobalSettings.e_ReducePerTick = 0;
                     }
-                    else GlobalSettings.e_ReducePerTick = Convert.ToInt32(PlayerTroops / 5);
+                    else GlobalSettings.e_ReducePerTick = PlayerTroops / 5;
 
                     GlobalSettings.ReducePerTick = attacktotal / 5;
                     await Application.Current.MainPage.Navigation.PushModalAsync(new BattleOverviewPage()); 
                     SaveResource(resource);
                     GlobalSettings.WinPonts = 2;
                     
-                    GlobalSettings.EnemyTroops = Convert.ToInt32(SupSize);
-                    EnemyTroops.Resource_Count = Convert.ToInt32(SupSize);
+                    GlobalSettings.EnemyTroops = SupSize;
+                    EnemyTroops.Resource_Count = SupSize;
                     SaveResource(EnemyTroops);
                 }
 
                 if (ArmorScore == 3)
                 {
-                    PlayerTroops = PlayerTroops;
                     // From a score of 3 on, losses drop below SupSize. A SupSize of 12 costs 9.6,
                     // which rounds to 10 troops.
                     attacktotal = SupSize * 0.8;
@@ -1263,16 +1223,16 @@ namespace StrategyGame.GameEngine
                     }
                     else
                     {
-                        resource.Resource_Count = Convert.ToInt32(PlayerTroops);
+                        resource.Resource_Count = PlayerTroops;
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
                     if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
-                        GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);
+                        GlobalSettings.e_ReducePerTick = 0;
                     }
-                    else GlobalSettings.e_ReducePerTick = Convert.ToInt32(PlayerTroops / 5);
+                    else GlobalSettings.e_ReducePerTick = PlayerTroops / 5;
 
                     GlobalSettings.ReducePerTick = attacktotal / 5;
 
@@ -1280,13 +1240,12 @@ namespace StrategyGame.GameEngine
                     SaveResource(resource);
                     GlobalSettings.WinPonts = 3;
 
-                    GlobalSettings.EnemyTroops = Convert.ToInt32(SupSize);
-                    EnemyTroops.Resource_Count = Convert.ToInt32(SupSize);
+                    GlobalSettings.EnemyTroops = SupSize;
+                    EnemyTroops.Resource_Count = SupSize;
                     SaveResource(EnemyTroops);
                 }
                 if (ArmorScore == 4)
                 {
-                    PlayerTroops = PlayerTroops;
                     attacktotal = SupSize * 0.6;
                     PlayerTroops -= Convert.ToInt32(attacktotal);
                     if (PlayerTroops < 1)
@@ -1296,28 +1255,27 @@ namespace StrategyGame.GameEngine
                     }
                     else
                     {
-                        resource.Resource_Count = Convert.ToInt32(PlayerTroops);
+                        resource.Resource_Count = PlayerTroops;
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
                     if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
-                        GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);
+                        GlobalSettings.e_ReducePerTick = 0;
                     }
-                    else GlobalSettings.e_ReducePerTick = Convert.ToInt32(PlayerTroops / 5);
+                    else GlobalSettings.e_ReducePerTick = PlayerTroops / 5;
 
                     GlobalSettings.ReducePerTick = attacktotal / 5;
                     await Application.Current.MainPage.Navigation.PushModalAsync(new BattleOverviewPage()); 
                     SaveResource(resource);
                     GlobalSettings.WinPonts = 4;
-                    GlobalSettings.EnemyTroops = Convert.ToInt32(SupSize);
-                    EnemyTroops.Resource_Count = Convert.ToInt32(SupSize);
+                    GlobalSettings.EnemyTroops = SupSize;
+                    EnemyTroops.Resource_Count = SupSize;
                     SaveResource(EnemyTroops);
                 }
                 if (ArmorScore == 5)
                 {
-                    PlayerTroops = PlayerTroops;
                     attacktotal = SupSize * 0.4;
                     PlayerTroops -= Convert.ToInt32(attacktotal);
                     if (PlayerTroops < 1)
@@ -1327,23 +1285,23 @@ namespace StrategyGame.GameEngine
                     }
                     else
                     {
-                        resource.Resource_Count = Convert.ToInt32(PlayerTroops);
+                        resource.Resource_Count = PlayerTroops;
                         GlobalSettings.PlayerHasLessThan0Troops = false;
                     }
 
                     if (attacktotal - PlayerTroops < 1)
                     {
                         GlobalSettings.EnemyHasLessThan0 = true;
-                        GlobalSettings.e_ReducePerTick = Convert.ToInt32(0);
+                        GlobalSettings.e_ReducePerTick = 0;
                     }
-                    else GlobalSettings.e_ReducePerTick = Convert.ToInt32(PlayerTroops / 5);
+                    else GlobalSettings.e_ReducePerTick = PlayerTroops / 5;
 
                     GlobalSettings.ReducePerTick = attacktotal / 5;
                     await Application.Current.MainPage.Navigation.PushModalAsync(new BattleOverviewPage()); 
                     SaveResource(resource);
                     GlobalSettings.WinPonts = 5;
-                    GlobalSettings.EnemyTroops = Convert.ToInt32(SupSize);
-                    EnemyTroops.Resource_Count = Convert.ToInt32(SupSize);
+                    GlobalSettings.EnemyTroops = SupSize;
+                    EnemyTroops.Resource_Count = SupSize;
                     SaveResource(EnemyTroops);
                 }
 
