@@ -27,7 +27,6 @@ namespace StrategyGame
             Resources WoodResourceCount = new Resources();
 
             Resources BuildingCount = new Resources();
-            Resources MaterialCount = new Resources();
 
 
 
@@ -37,7 +36,7 @@ namespace StrategyGame
             // The building row is read as "Backery", but the counter row is read as
             // "BackeryBuilding".
             Building = database.GetBuildingName("Backery");
-            MaterialCount = database.GetResourceCount("BackeryBuilding");
+            BuildingCount = database.GetResourceCount("BackeryBuilding");
 
             // The check "more than 99" means at least 100, which matches the 100 deducted below,
             // so no count turns negative.
@@ -50,11 +49,11 @@ namespace StrategyGame
                     // Example: 180 wood and 100 stone become 80 wood and 0 stone.
                     StoneResourceCount.Resource_Count -= 100;
                     WoodResourceCount.Resource_Count -= 100;
-                    MaterialCount.Resource_Count++;
+                    BuildingCount.Resource_Count++;
                     database.SaveBuilding(Building);
                     database.SaveResource(StoneResourceCount);
                     database.SaveResource(WoodResourceCount);
-                    database.SaveResource(MaterialCount);
+                    database.SaveResource(BuildingCount);
                    
 
                 }

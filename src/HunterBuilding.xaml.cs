@@ -27,7 +27,6 @@ namespace StrategyGame
             Resources WoodResourceCount = new Resources();
            
             Resources BuildingCount = new Resources();
-            Resources MaterialCount = new Resources();
 
 
 
@@ -38,7 +37,7 @@ namespace StrategyGame
             Building = database.GetBuildingName("HunterBuilding");
             // The counter for this page is stored under "MeatBuilding". It is incremented, saved
             // last and shown in the label.
-            MaterialCount = database.GetResourceCount("MeatBuilding");
+            BuildingCount = database.GetResourceCount("MeatBuilding");
 
             // The check "more than 99" means at least 100, the same as the cost, so no count drops
             // below zero.
@@ -50,14 +49,14 @@ namespace StrategyGame
                 
                     StoneResourceCount.Resource_Count -= 100;
                     WoodResourceCount.Resource_Count -= 100;
-                    MaterialCount.Resource_Count++;
+                    BuildingCount.Resource_Count++;
                     database.SaveBuilding(Building);
                     database.SaveResource(StoneResourceCount);
                     database.SaveResource(WoodResourceCount);
-                    database.SaveResource(MaterialCount);
+                    database.SaveResource(BuildingCount);
                     // Shows the new count with an x prefix, so a count of 3 reads "x3". The label
                     // changes only after a build.
-                    DisplayBuildNumber.Text = "x" + MaterialCount.Resource_Count;
+                    DisplayBuildNumber.Text = "x" + BuildingCount.Resource_Count;
 
 
                 }

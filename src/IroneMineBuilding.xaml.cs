@@ -25,7 +25,6 @@ namespace StrategyGame
             Buildings Building = new Buildings();
             Resources StoneResourceCount = new Resources();
             Resources WoodResourceCount = new Resources();
-            Resources IronResourceCount = new Resources();
             Resources BuildingCount = new Resources();
 
 

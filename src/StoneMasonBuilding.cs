@@ -29,34 +29,33 @@ namespace StrategyGame
         {
             database = new ToDoDatabase();
 
-            Buildings testingBuilding = new Buildings();
-            Resources TestingQuarry = new Resources();
-            Resources TestingQuarry2 = new Resources();
-            Resources WoodAmount = new Resources();
-            Resources TestingQuarry3 = new Resources();
+            Buildings building = new Buildings();
+            Resources newStone = new Resources();
+            Resources newWood = new Resources();
+            Resources newQuarry = new Resources();
 
             // StoneBuilding is read both as a resource row and as a building row, and both go up
             // by one per build.
-            TestingQuarry3 = database.GetResourceCount("StoneBuilding");
-            TestingQuarry = database.GetResourceCount("Stone");
-            TestingQuarry2 = database.GetResourceCount("Wood");
-            testingBuilding = database.GetBuildingName("StoneBuilding");
+            newQuarry = database.GetResourceCount("StoneBuilding");
+            newStone = database.GetResourceCount("Stone");
+            newWood = database.GetResourceCount("Wood");
+            building = database.GetBuildingName("StoneBuilding");
 
             // Both stocks need at least 100 (more than 99). A shortfall in either one shows the
             // same info page and changes nothing.
-            if (TestingQuarry2.Resource_Count > 99)
+            if (newWood.Resource_Count > 99)
             {
-                if (TestingQuarry.Resource_Count > 99)
+                if (newStone.Resource_Count > 99)
                 {
-                    testingBuilding.Building_Count += 1;
-                    TestingQuarry.Resource_Count -= 100;
-                    TestingQuarry2.Resource_Count -= 100;
-                    TestingQuarry3.Resource_Count += 1;
+                    building.Building_Count += 1;
+                    newStone.Resource_Count -= 100;
+                    newWood.Resource_Count -= 100;
+                    newQuarry.Resource_Count += 1;
 
-                    database.SaveResource(TestingQuarry3);
-                    database.SaveBuilding(testingBuilding);
-                    database.SaveResource(TestingQuarry);
-                    database.SaveResource(TestingQuarry2);
+                    database.SaveResource(newQuarry);
+                    database.SaveBuilding(building);
+                    database.SaveResource(newStone);
+                    database.SaveResource(newWood);
                 }
                 else
                 {

@@ -25,21 +25,20 @@ namespace StrategyGame
         {
             database = new ToDoDatabase();
 
-            Resources hej = new Resources();
-            Buildings buildingTest = new Buildings();
+            Buildings WoodBuilding = new Buildings();
             Resources Wood = database.GetResourceCount("Wood");
 
-            buildingTest = database.GetBuildingName("WoodBuilding");
+            WoodBuilding = database.GetBuildingName("WoodBuilding");
             // Research needs at least 51 Wood and costs 50. The WoodBuilding technology count and
             // the Wood row are saved.
             if (Wood.Resource_Count > 50)
             {
-                buildingTest.Technology_Count += 1;
+                WoodBuilding.Technology_Count += 1;
                 Wood.Resource_Count -= 50;
-                database.SaveBuildingTechnology(buildingTest);
+                database.SaveBuildingTechnology(WoodBuilding);
                 database.SaveResource(Wood);
                 // Shows the new technology level.
-                DisplayAlert("Task", buildingTest.Technology_Count.ToString(), "ok");
+                DisplayAlert("Task", WoodBuilding.Technology_Count.ToString(), "ok");
             }
             else
             {

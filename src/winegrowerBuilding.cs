@@ -21,33 +21,32 @@ namespace StrategyGame
         {
             database = new ToDoDatabase();
 
-            Buildings testingBuilding = new Buildings();
-            Resources TestingQuarry = new Resources();
-            Resources TestingQuarry2 = new Resources();
-            Resources WoodAmount = new Resources();
-            Resources TestingQuarry3 = new Resources();
+            Buildings building = new Buildings();
+            Resources newStone = new Resources();
+            Resources newWood = new Resources();
+            Resources newWinegrower = new Resources();
 
             // The resource row is named WineBuilding, while the building row below is WineGrower.
-            TestingQuarry3 = database.GetResourceCount("WineBuilding");
-            TestingQuarry = database.GetResourceCount("Stone");
-            TestingQuarry2 = database.GetResourceCount("Wood");
-            testingBuilding = database.GetBuildingName("WineGrower");
+            newWinegrower = database.GetResourceCount("WineBuilding");
+            newStone = database.GetResourceCount("Stone");
+            newWood = database.GetResourceCount("Wood");
+            building = database.GetBuildingName("WineGrower");
 
             // Wood and Stone each need at least 100. Either shortfall shows the same info page and
             // saves nothing.
-            if (TestingQuarry2.Resource_Count > 99)
+            if (newWood.Resource_Count > 99)
             {
-                if (TestingQuarry.Resource_Count > 99)
+                if (newStone.Resource_Count > 99)
                 {
-                    testingBuilding.Building_Count += 1;
-                    TestingQuarry.Resource_Count -= 100;
-                    TestingQuarry2.Resource_Count -= 100;
-                    TestingQuarry3.Resource_Count += 1;
+                    building.Building_Count += 1;
+                    newStone.Resource_Count -= 100;
+                    newWood.Resource_Count -= 100;
+                    newWinegrower.Resource_Count += 1;
 
-                    database.SaveResource(TestingQuarry3);
-                    database.SaveBuilding(testingBuilding);
-                    database.SaveResource(TestingQuarry);
-                    database.SaveResource(TestingQuarry2);
+                    database.SaveResource(newWinegrower);
+                    database.SaveBuilding(building);
+                    database.SaveResource(newStone);
+                    database.SaveResource(newWood);
                 }
                 else
                 {
