@@ -18,23 +18,23 @@ namespace StrategyGame
 		}
 		void BuyButton(object sender, EventArgs e)
 		{
-			var ArmorCost = 0;
-			var FootCost = 0;
+			var CoinCost = 0;
+			var IronCost = 0;
 			database = new ToDoDatabase ();
-			var ArmorResource = new Resources ();
-			var FootResource = new Resources ();
-			ArmorResource = database.GetResourceCount ("Coins");
-			FootResource = database.GetResourceCount ("Iron");
+			var CoinResource = new Resources ();
+			var IronResource = new Resources ();
+			CoinResource = database.GetResourceCount ("Coins");
+			IronResource = database.GetResourceCount ("Iron");
 			// Both balances must cover their costs before anything is deducted, so a shortfall in
 			// either leaves both stored counts unchanged.
-			if (ArmorResource.Resource_Count >= ArmorCost && FootResource.Resource_Count >= FootCost) {
+			if (CoinResource.Resource_Count >= CoinCost && IronResource.Resource_Count >= IronCost) {
 				// Deducting resources
-				ArmorResource.Resource_Count -= ArmorCost;
-				FootResource.Resource_Count -= FootCost;
+				CoinResource.Resource_Count -= CoinCost;
+				IronResource.Resource_Count -= IronCost;
 
 				// saving resources
-				database.SaveResource (ArmorResource);
-				database.SaveResource (FootResource);
+				database.SaveResource (CoinResource);
+				database.SaveResource (IronResource);
 				// Set only after both balances are saved.
 				GlobalSettings.AdvancedLeatherisActive = true;
 			}

@@ -26,10 +26,8 @@ namespace StrategyGame
         }
         void BuyButton(object sender, EventArgs e)
         {
-            int ironHeal = default(int);
-            int coinHeal = default(int);
-            ironHeal = 0;
-            coinHeal = 0;
+            int ironCost = 0;
+            int coinCost = 0;
 
             database = new ToDoDatabase();
             Resources Coins = new Resources();
@@ -39,10 +37,10 @@ namespace StrategyGame
 
             // Both counts must cover their cost before anything is deducted, so a shortfall in
             // either leaves both unchanged.
-            if (Coins.Resource_Count >= coinHeal && Iron.Resource_Count >= ironHeal)
+            if (Coins.Resource_Count >= coinCost && Iron.Resource_Count >= ironCost)
             {
-                Coins.Resource_Count = Coins.Resource_Count - coinHeal;
-                Iron.Resource_Count = Iron.Resource_Count - ironHeal;
+                Coins.Resource_Count = Coins.Resource_Count - coinCost;
+                Iron.Resource_Count = Iron.Resource_Count - ironCost;
 
                 database.SaveResource(Coins);
                 database.SaveResource(Iron);

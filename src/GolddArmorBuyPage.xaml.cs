@@ -17,27 +17,26 @@ namespace StrategyGame
 			Navigation.PopModalAsync ();
 		}
 		/// <summary>
-		/// Coins pay ArmorCost and Iron pays FootCost; both balances are reloaded from the database
-		/// on every tap.
+		/// Both balances are reloaded from the database on every tap.
 		/// </summary>
 		void BuyButton(object sender, EventArgs e)
 		{
-			var ArmorCost = 0;
-			var FootCost = 0;
+			var CoinCost = 0;
+			var IronCost = 0;
 			database = new ToDoDatabase ();
-			var ArmorResource = new Resources ();
-			var FootResource = new Resources ();
-			ArmorResource = database.GetResourceCount ("Coins");
-			FootResource = database.GetResourceCount ("Iron");
+			var CoinResource = new Resources ();
+			var IronResource = new Resources ();
+			CoinResource = database.GetResourceCount ("Coins");
+			IronResource = database.GetResourceCount ("Iron");
 			// Both checks must pass before either balance changes.
-			if (ArmorResource.Resource_Count >= ArmorCost && FootResource.Resource_Count >= FootCost) {
+			if (CoinResource.Resource_Count >= CoinCost && IronResource.Resource_Count >= IronCost) {
 				// Deducting resources
-				ArmorResource.Resource_Count -= ArmorCost;
-				FootResource.Resource_Count -= FootCost;
+				CoinResource.Resource_Count -= CoinCost;
+				IronResource.Resource_Count -= IronCost;
 
 				// saving resources
-				database.SaveResource (ArmorResource);
-				database.SaveResource (FootResource);
+				database.SaveResource (CoinResource);
+				database.SaveResource (IronResource);
 				GlobalSettings.GoldisActive = true;
 			}
 			else

@@ -30,15 +30,15 @@ namespace StrategyGame
 		void BuyButton (object sender, EventArgs e)
 		{
 
-			int coin = 0;
-			int iron = 0;
+			int coinCost = 0;
+			int ironCost = 0;
 			database = new ToDoDatabase();
 
-			Resources iVal1 = new Resources();
-			Resources iVal2 = new Resources();
+			Resources Coins = new Resources();
+			Resources Iron = new Resources();
 
-			iVal1 = database.GetResourceCount ("Coins");
-			iVal2 = database.GetResourceCount ("Iron");
+			Coins = database.GetResourceCount ("Coins");
+			Iron = database.GetResourceCount ("Iron");
 
 
 
@@ -46,14 +46,14 @@ namespace StrategyGame
 
 			// Both counts are checked before either is taken, so if one resource is short, neither
 			// stored amount changes.
-			if (iVal1.Resource_Count >= coin && iVal2.Resource_Count >= iron)  
+			if (Coins.Resource_Count >= coinCost && Iron.Resource_Count >= ironCost)  
 			{
 
-				iVal1.Resource_Count -= coin;
-				iVal2.Resource_Count -= iron;
+				Coins.Resource_Count -= coinCost;
+				Iron.Resource_Count -= ironCost;
 
-				database.SaveResource (iVal1);
-				database.SaveResource (iVal2);
+				database.SaveResource (Coins);
+				database.SaveResource (Iron);
 
 
 
