@@ -40,22 +40,21 @@ namespace StrategyGame
             if (item == "Wood")
             {
                 int salt_cost = 10;
-                int iterations = amount;
 
                 Resources currentResource = new Resources();
-                Resources finalResource = new Resources();
+                Resources saltResource = new Resources();
                 currentResource = database.GetResourceCount("Wood");
-                finalResource = database.GetResourceCount("Salt");
+                saltResource = database.GetResourceCount("Salt");
 
                 // Salt must be strictly greater than the cost. Buying 5 costs 50, so 50 salt is
                 // refused and 51 is accepted.
-                if (finalResource.Resource_Count > 10 * amount)
+                if (saltResource.Resource_Count > salt_cost * amount)
                 {
-                    currentResource.Resource_Count += iterations;
-                    finalResource.Resource_Count -= iterations * salt_cost;
+                    currentResource.Resource_Count += amount;
+                    saltResource.Resource_Count -= amount * salt_cost;
                     // The bought resource is saved before the salt, and each save is separate.
                     database.SaveResource(currentResource);
-                    database.SaveResource(finalResource);
+                    database.SaveResource(saltResource);
 
                     // Growing and shrinking the button is the only confirmation of a successful
                     // purchase.
@@ -73,19 +72,18 @@ namespace StrategyGame
             if (item == "Stone")
             {
                 int salt_cost = 10;
-                int iterations = amount;
 
                 Resources currentResource = new Resources();
-                Resources finalResource = new Resources();
+                Resources saltResource = new Resources();
                 currentResource = database.GetResourceCount("Stone");
-                finalResource = database.GetResourceCount("Salt");
+                saltResource = database.GetResourceCount("Salt");
 
-                if (finalResource.Resource_Count > 10 * amount)
+                if (saltResource.Resource_Count > salt_cost * amount)
                 {
-                    currentResource.Resource_Count += iterations;
-                    finalResource.Resource_Count -= iterations * salt_cost;
+                    currentResource.Resource_Count += amount;
+                    saltResource.Resource_Count -= amount * salt_cost;
                     database.SaveResource(currentResource);
-                    database.SaveResource(finalResource);
+                    database.SaveResource(saltResource);
 
                     await SellButton.ScaleTo(2, 500);
                     await SellButton.ScaleTo(1, 500);
@@ -101,19 +99,18 @@ namespace StrategyGame
             if (item == "Wheat")
             {
                 int salt_cost = 10;
-                int iterations = amount;
 
                 Resources currentResource = new Resources();
-                Resources finalResource = new Resources();
+                Resources saltResource = new Resources();
                 currentResource = database.GetResourceCount("Wheat");
-                finalResource = database.GetResourceCount("Salt");
+                saltResource = database.GetResourceCount("Salt");
 
-                if (finalResource.Resource_Count > 10 * amount)
+                if (saltResource.Resource_Count > salt_cost * amount)
                 {
-                    currentResource.Resource_Count += iterations;
-                    finalResource.Resource_Count -= iterations * salt_cost;
+                    currentResource.Resource_Count += amount;
+                    saltResource.Resource_Count -= amount * salt_cost;
                     database.SaveResource(currentResource);
-                    database.SaveResource(finalResource);
+                    database.SaveResource(saltResource);
 
                     await SellButton.ScaleTo(2, 500);
                     await SellButton.ScaleTo(1, 500);
@@ -128,19 +125,18 @@ namespace StrategyGame
             if (item == "Spices")
             {
                 int salt_cost = 10;
-                int iterations = amount;
 
                 Resources currentResource = new Resources();
-                Resources finalResource = new Resources();
+                Resources saltResource = new Resources();
                 currentResource = database.GetResourceCount("Spices");
-                finalResource = database.GetResourceCount("Salt");
+                saltResource = database.GetResourceCount("Salt");
 
-                if (finalResource.Resource_Count > 10 * amount)
+                if (saltResource.Resource_Count > salt_cost * amount)
                 {
-                    currentResource.Resource_Count += iterations;
-                    finalResource.Resource_Count -= iterations * salt_cost;
+                    currentResource.Resource_Count += amount;
+                    saltResource.Resource_Count -= amount * salt_cost;
                     database.SaveResource(currentResource);
-                    database.SaveResource(finalResource);
+                    database.SaveResource(saltResource);
 
                     await SellButton.ScaleTo(2, 500);
                     await SellButton.ScaleTo(1, 500);
@@ -155,19 +151,18 @@ namespace StrategyGame
             if (item == "Iron")
             {
                 int salt_cost = 10;
-                int iterations = amount;
 
                 Resources currentResource = new Resources();
-                Resources finalResource = new Resources();
+                Resources saltResource = new Resources();
                 currentResource = database.GetResourceCount("Iron");
-                finalResource = database.GetResourceCount("Salt");
+                saltResource = database.GetResourceCount("Salt");
 
-                if (finalResource.Resource_Count > 10 * amount)
+                if (saltResource.Resource_Count > salt_cost * amount)
                 {
-                    currentResource.Resource_Count += iterations;
-                    finalResource.Resource_Count -= iterations * salt_cost;
+                    currentResource.Resource_Count += amount;
+                    saltResource.Resource_Count -= amount * salt_cost;
                     database.SaveResource(currentResource);
-                    database.SaveResource(finalResource);
+                    database.SaveResource(saltResource);
 
                     await SellButton.ScaleTo(2, 500);
                     await SellButton.ScaleTo(1, 500);

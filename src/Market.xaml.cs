@@ -35,20 +35,18 @@ namespace StrategyGame
             Resources ResourceCount = new Resources();
             Resources SaltCount = new Resources();
             int CalculatedSalt = 0;
-            int Count = Amount;
 
             if (SelectedResource == "Wood")
             {
                 CalculatedSalt = 5;
-                Count = Amount;
                 ResourceCount = database.GetResourceCount("Wood");
                 SaltCount = database.GetResourceCount("Salt");
                 // Resource_Count + 1 > Amount means the stock is at least Amount, so the whole
                 // stock may be sold. Example: 50 wood selling 50 leaves 0 wood and adds 250 salt.
                 if (ResourceCount.Resource_Count + 1 > Amount)
                 {
-                    ResourceCount.Resource_Count = ResourceCount.Resource_Count - Count;
-                    SaltCount.Resource_Count = SaltCount.Resource_Count + Count * CalculatedSalt;
+                    ResourceCount.Resource_Count = ResourceCount.Resource_Count - Amount;
+                    SaltCount.Resource_Count = SaltCount.Resource_Count + Amount * CalculatedSalt;
                     database.SaveResource(ResourceCount);
                     database.SaveResource(SaltCount);
                     // The button doubles in size and shrinks back over one second in total. The
@@ -70,14 +68,13 @@ namespace StrategyGame
             if (SelectedResource == "Stone")
             {
                 CalculatedSalt = 10;
-                Count = Amount;
                 ResourceCount = database.GetResourceCount("Stone");
                 SaltCount = database.GetResourceCount("Salt");
                 if (ResourceCount.Resource_Count + 1 > Amount)
                 {
-                    ResourceCount.Resource_Count = ResourceCount.Resource_Count - Count;
+                    ResourceCount.Resource_Count = ResourceCount.Resource_Count - Amount;
                     // Stone is credited at 10 salt per unit here. Example: 20 stone gives 200 salt.
-                    SaltCount.Resource_Count = SaltCount.Resource_Count + Count * CalculatedSalt;
+                    SaltCount.Resource_Count = SaltCount.Resource_Count + Amount * CalculatedSalt;
                     database.SaveResource(ResourceCount);
                     database.SaveResource(SaltCount);
                     await SellButton.ScaleTo(2, 500);
