@@ -29,10 +29,10 @@ namespace StrategyGame
             B2_EnemysTroopAmountLabel.Text = database.GetResourceCount("EnemyTroop").Resource_Count.ToString();
             int StartPlayersTroops = database.GetResourceCount("Troop").Resource_Count;
             int StartEnemyTroops = database.GetResourceCount("EnemyTroop").Resource_Count;
-            double StartEnemysTroops = GlobalSettings.e_ReducePerTick;
-            var StartEnemyTroops_2 = StartEnemyTroops - StartEnemysTroops;
-            Int32 StartPlayerwTroops = System.Convert.ToInt32(GlobalSettings.ReducePerTick);
-            var StartPlayersTroops_2 = StartPlayersTroops - StartPlayerwTroops;
+            double EnemyReducePerTick = GlobalSettings.e_ReducePerTick;
+            var EnemyTroopsLeft = StartEnemyTroops - EnemyReducePerTick;
+            int PlayerReducePerTick = Convert.ToInt32(GlobalSettings.ReducePerTick);
+            var PlayersTroopsLeft = StartPlayersTroops - PlayerReducePerTick;
 
             await PlayersCharacter.TranslateTo(120, 0, 650, null);
             EnemysCharacter.IsVisible = true;
@@ -101,7 +101,7 @@ namespace StrategyGame
             if (!GlobalSettings.PlayerHasLessThan0Troops)
             {
                 
-                PlayersTroopAmountLabel.Text = StartPlayersTroops_2.ToString();
+                PlayersTroopAmountLabel.Text = PlayersTroopsLeft.ToString();
                 
                   
                 
@@ -113,7 +113,7 @@ namespace StrategyGame
             if (!GlobalSettings.EnemyHasLessThan0)
             {
                
-               EnemysTroopAmountLabel.Text = StartEnemyTroops_2.ToString();
+               EnemysTroopAmountLabel.Text = EnemyTroopsLeft.ToString();
                 
             }
            
@@ -121,13 +121,13 @@ namespace StrategyGame
 
             if (!GlobalSettings.EnemyHasLessThan0)
             {
-                StartEnemyTroops_2 = StartEnemyTroops_2 - StartEnemysTroops;
-                EnemysTroopAmountLabel.Text = StartEnemyTroops_2.ToString();
+                EnemyTroopsLeft = EnemyTroopsLeft - EnemyReducePerTick;
+                EnemysTroopAmountLabel.Text = EnemyTroopsLeft.ToString();
             }
             if (!GlobalSettings.PlayerHasLessThan0Troops)
             {
-                StartPlayersTroops_2 = StartPlayersTroops_2 - StartPlayerwTroops;
-                PlayersTroopAmountLabel.Text = StartPlayersTroops_2.ToString();
+                PlayersTroopsLeft = PlayersTroopsLeft - PlayerReducePerTick;
+                PlayersTroopAmountLabel.Text = PlayersTroopsLeft.ToString();
             }
                                
             if (GlobalSettings.PlayerHasLessThan0Troops)
@@ -137,13 +137,13 @@ namespace StrategyGame
             await VSLabel.ScaleTo(2, 650);
             if (!GlobalSettings.EnemyHasLessThan0)
             {
-                StartEnemyTroops_2 = StartEnemyTroops_2 - StartEnemysTroops;
-                EnemysTroopAmountLabel.Text = StartEnemyTroops_2.ToString();
+                EnemyTroopsLeft = EnemyTroopsLeft - EnemyReducePerTick;
+                EnemysTroopAmountLabel.Text = EnemyTroopsLeft.ToString();
             }
             if (!GlobalSettings.PlayerHasLessThan0Troops)
             {
-                StartPlayersTroops_2 = StartPlayersTroops_2 - StartPlayerwTroops;
-                PlayersTroopAmountLabel.Text = StartPlayersTroops_2.ToString();
+                PlayersTroopsLeft = PlayersTroopsLeft - PlayerReducePerTick;
+                PlayersTroopAmountLabel.Text = PlayersTroopsLeft.ToString();
             }
                
             if (GlobalSettings.PlayerHasLessThan0Troops)
@@ -154,13 +154,13 @@ namespace StrategyGame
             await VSLabel.ScaleTo(2, 650);
             if (!GlobalSettings.EnemyHasLessThan0)
             {
-                StartEnemyTroops_2 = StartEnemyTroops_2 - StartEnemysTroops;
-                EnemysTroopAmountLabel.Text = StartEnemyTroops_2.ToString();
+                EnemyTroopsLeft = EnemyTroopsLeft - EnemyReducePerTick;
+                EnemysTroopAmountLabel.Text = EnemyTroopsLeft.ToString();
             }
             if (!GlobalSettings.PlayerHasLessThan0Troops)
             {
-                StartPlayersTroops_2 = StartPlayersTroops_2 - StartPlayerwTroops;
-                PlayersTroopAmountLabel.Text = StartPlayersTroops_2.ToString();
+                PlayersTroopsLeft = PlayersTroopsLeft - PlayerReducePerTick;
+                PlayersTroopAmountLabel.Text = PlayersTroopsLeft.ToString();
             }
                               
             if (GlobalSettings.PlayerHasLessThan0Troops)
@@ -171,14 +171,14 @@ namespace StrategyGame
             await VSLabel.ScaleTo(2, 650);
             if (!GlobalSettings.EnemyHasLessThan0)
             {
-                StartEnemyTroops_2 = StartEnemyTroops_2 - StartEnemysTroops;
-                EnemysTroopAmountLabel.Text = StartEnemyTroops_2.ToString();
+                EnemyTroopsLeft = EnemyTroopsLeft - EnemyReducePerTick;
+                EnemysTroopAmountLabel.Text = EnemyTroopsLeft.ToString();
             }
 
             if (!GlobalSettings.PlayerHasLessThan0Troops)
             {
-                StartPlayersTroops_2 = StartPlayersTroops_2 - StartPlayerwTroops;
-                PlayersTroopAmountLabel.Text = StartPlayersTroops_2.ToString();
+                PlayersTroopsLeft = PlayersTroopsLeft - PlayerReducePerTick;
+                PlayersTroopAmountLabel.Text = PlayersTroopsLeft.ToString();
             }
               
 
@@ -201,8 +201,8 @@ namespace StrategyGame
 
             if (!GlobalSettings.PlayerHasLessThan0Troops)
             {
-                StartPlayersTroops_2 = StartPlayersTroops_2 - StartPlayerwTroops;
-                PlayersTroopAmountLabel.Text = StartPlayersTroops_2.ToString();
+                PlayersTroopsLeft = PlayersTroopsLeft - PlayerReducePerTick;
+                PlayersTroopAmountLabel.Text = PlayersTroopsLeft.ToString();
             }
              
 

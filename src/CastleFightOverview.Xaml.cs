@@ -93,7 +93,7 @@ namespace StrategyGame
 
             //Animations
             CastleImage.TranslateTo(120, -55, 650);
-            await SiegeImage.TranslateTo(-115, -51, 650); ;
+            await SiegeImage.TranslateTo(-115, -51, 650);
 
             CastleHPLabel.IsVisible = true;
             Line_1.IsVisible = true;
