@@ -814,12 +814,12 @@ namespace StrategyGame
             // Price and amount come from the values AmountOfTroops_SelectedIndexChanged last
             // wrote. If the picker was never changed on this page, they are whatever
             // GlobalSettings already held.
-            int CTB = GlobalSettings.TroopPrice;
-            int NTG = GlobalSettings.TroopAmount;
+            int Price = GlobalSettings.TroopPrice;
+            int Amount = GlobalSettings.TroopAmount;
             database = new ToDoDatabase();
             // Coins must cover the price, or the not-enough-resources page opens and nothing is
             // saved.
-            if (database.GetResourceCount("Coins").Resource_Count < CTB)
+            if (database.GetResourceCount("Coins").Resource_Count < Price)
             {
                 Navigation.PushModalAsync(new NotEnoughResourcesInfo());
                 return;
@@ -861,8 +861,8 @@ namespace StrategyGame
             CoinTable = database.GetResourceCount("Coins");
             TroopTable = database.GetResourceCount("Troop");
 
-            CoinTable.Resource_Count = CoinTable.Resource_Count - CTB;
-            TroopTable.Resource_Count = TroopTable.Resource_Count + NTG;
+            CoinTable.Resource_Count = CoinTable.Resource_Count - Price;
+            TroopTable.Resource_Count = TroopTable.Resource_Count + Amount;
 
             database.SaveResource(CoinTable);
             database.SaveResource(TroopTable);
@@ -890,10 +890,10 @@ namespace StrategyGame
 
             // The picker item text must parse as an integer, or Convert.ToInt32 throws. A
             // SelectedIndex of -1, meaning nothing is selected, would index outside Items.
-            int TC = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
-            int Price = 10 * TC;
+            int Amount = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
+            int Price = 10 * Amount;
             GlobalSettings.TroopPrice = Price;
-            GlobalSettings.TroopAmount = TC;
+            GlobalSettings.TroopAmount = Amount;
             CoinLabel.Text = Price.ToString();
         }
 

@@ -24,9 +24,9 @@ namespace StrategyGame
             if (AmountOfTroops.SelectedIndex < 0)
                 return;
 
-            var convert = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
+            var amount = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
             // Each troop costs 5 coins, so 20 troops cost 100.
-            int cost = 5 * convert;
+            int cost = 5 * amount;
 
             database = new ToDoDatabase();
 
@@ -40,7 +40,7 @@ namespace StrategyGame
             // the page closes instead.
             if (CoinAmount.Resource_Count >= cost)
             {
-                TroopAmount.Resource_Count += convert;
+                TroopAmount.Resource_Count += amount;
                 CoinAmount.Resource_Count -= cost;
                 database.SaveResource(TroopAmount);
                 database.SaveResource(CoinAmount);
@@ -55,12 +55,12 @@ namespace StrategyGame
         private void ResourcePicker_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Only refreshes the preview labels. Nothing is saved until the tap.
-            var convert = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
+            var amount = Convert.ToInt32(AmountOfTroops.Items[AmountOfTroops.SelectedIndex]);
 
             database = new ToDoDatabase();
 
-            int cost = 5 * convert;
-            TroopLabel.Text = convert.ToString();
+            int cost = 5 * amount;
+            TroopLabel.Text = amount.ToString();
             CoinLabel.Text = cost.ToString();
         }
     }
