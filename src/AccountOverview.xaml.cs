@@ -87,195 +87,195 @@ namespace StrategyGame
             // Stocks above 999 are shown in whole thousands, truncated by integer division: 12,345
             // becomes "12k" and 999,999 becomes "999k". Negative stocks never pass the test and
             // are shown in full, e.g. "-5000".
-            int Number1 = database.GetResourceCount("Wood").Resource_Count;
+            int Wood = database.GetResourceCount("Wood").Resource_Count;
             
-            if(Number1 > 999)
+            if(Wood > 999)
             {
-                Number1 = Number1 / 1000;
-                DisplayWood.Text = Number1.ToString() + "k";
+                Wood = Wood / 1000;
+                DisplayWood.Text = Wood.ToString() + "k";
 
                 // From 100,000 upward the text is at least four characters, e.g. "100k", so the
                 // label's font size drops to 14.
-                if (Number1 > 99)
+                if (Wood > 99)
                 {
                     DisplayWood.FontSize = 14;
                 }
             }
             else
             {
-                DisplayWood.Text = Number1.ToString();
+                DisplayWood.Text = Wood.ToString();
             }
             
             // Stone, wheat, salt, iron, bread, coal, ingot, wine, meat and spices follow the same
             // thousands rule as wood.
-            int Number2 = database.GetResourceCount("Stone").Resource_Count;
+            int Stone = database.GetResourceCount("Stone").Resource_Count;
 
-            if (Number2 > 999)
+            if (Stone > 999)
             {
-                Number2 = Number2 / 1000;
-                DisplayStone.Text = Number2.ToString() + "k";
+                Stone = Stone / 1000;
+                DisplayStone.Text = Stone.ToString() + "k";
 
-                if (Number2 > 99)
+                if (Stone > 99)
                 {
                     DisplayStone.FontSize = 14;
                 }
             }
             else
             {
-                DisplayStone.Text = Number2.ToString();
+                DisplayStone.Text = Stone.ToString();
             }
 
-            int Number3 = database.GetResourceCount("Wheat").Resource_Count;
+            int Wheat = database.GetResourceCount("Wheat").Resource_Count;
 
-            if (Number3 > 999)
+            if (Wheat > 999)
             {
-                Number3 = Number3 / 1000;
-                DisplayWheat.Text = Number3.ToString() + "k";
+                Wheat = Wheat / 1000;
+                DisplayWheat.Text = Wheat.ToString() + "k";
 
-                if (Number3 > 99)
+                if (Wheat > 99)
                 {
                     DisplayWheat.FontSize = 14;
                 }
             }
             else
             {
-                DisplayWheat.Text = Number3.ToString();
+                DisplayWheat.Text = Wheat.ToString();
             }
 
-            int Number4 = database.GetResourceCount("Salt").Resource_Count;
+            int Salt = database.GetResourceCount("Salt").Resource_Count;
 
-            if (Number4 > 999)
+            if (Salt > 999)
             {
-                Number4 = Number4 / 1000;
-                DisplaySalt.Text = Number4.ToString() + "k";
+                Salt = Salt / 1000;
+                DisplaySalt.Text = Salt.ToString() + "k";
 
-                if (Number4 > 99)
+                if (Salt > 99)
                 {
                     DisplaySalt.FontSize = 14;
                 }
             }
             else
             {
-                DisplaySalt.Text = Number4.ToString();
+                DisplaySalt.Text = Salt.ToString();
             }
 
-            int Number5 = database.GetResourceCount("Iron").Resource_Count;
+            int Iron = database.GetResourceCount("Iron").Resource_Count;
 
-            if (Number5 > 999)
+            if (Iron > 999)
             {
-                Number5 = Number5 / 1000;
-                DisplayIron.Text = Number5.ToString() + "k";
+                Iron = Iron / 1000;
+                DisplayIron.Text = Iron.ToString() + "k";
 
-                if (Number5 > 99)
+                if (Iron > 99)
                 {
                     DisplayIron.FontSize = 14;
                 }
             }
             else
             {
-                DisplayIron.Text = Number5.ToString();
+                DisplayIron.Text = Iron.ToString();
             }
             
-            int Number6 = database.GetResourceCount("Bread").Resource_Count;
+            int Bread = database.GetResourceCount("Bread").Resource_Count;
 
-            if (Number6 > 999)
+            if (Bread > 999)
             {
-                Number6 = Number6 / 1000;
-                DisplayBread.Text = Number6.ToString() + "k";
+                Bread = Bread / 1000;
+                DisplayBread.Text = Bread.ToString() + "k";
 
-                if (Number6 > 99)
+                if (Bread > 99)
                 {
                     DisplayBread.FontSize = 14;
                 }
             }
             else
             {
-                DisplayBread.Text = Number6.ToString();
+                DisplayBread.Text = Bread.ToString();
             }
 
-            int Number7 = database.GetResourceCount("Coal").Resource_Count;
+            int Coal = database.GetResourceCount("Coal").Resource_Count;
 
-            if (Number7 > 999)
+            if (Coal > 999)
             {
-                Number7 = Number7 / 1000;
-                DisplayCoal.Text = Number7.ToString() + "k";
+                Coal = Coal / 1000;
+                DisplayCoal.Text = Coal.ToString() + "k";
 
-                if (Number7 > 99)
+                if (Coal > 99)
                 {
                     DisplayCoal.FontSize = 14;
                 }
             }
             else
             {
-                DisplayCoal.Text = Number7.ToString();
+                DisplayCoal.Text = Coal.ToString();
             }
 
-            int Number8 = database.GetResourceCount("IronIngot").Resource_Count;
+            int Ingot = database.GetResourceCount("IronIngot").Resource_Count;
 
-            if (Number8 > 999)
+            if (Ingot > 999)
             {
-                Number8 = Number8 / 1000;
-                DisplayIngot.Text = Number8.ToString() + "k";
+                Ingot = Ingot / 1000;
+                DisplayIngot.Text = Ingot.ToString() + "k";
 
-                if (Number8 > 99)
+                if (Ingot > 99)
                 {
                     DisplayIngot.FontSize = 14;
                 }
             }
             else
             {
-                DisplayIngot.Text = Number8.ToString();
+                DisplayIngot.Text = Ingot.ToString();
             }
 
-            int Number9 = database.GetResourceCount("Wine").Resource_Count;
+            int Wine = database.GetResourceCount("Wine").Resource_Count;
 
-            if (Number9 > 999)
+            if (Wine > 999)
             {
-                Number9 = Number9 / 1000;
-                DisplayWine.Text = Number9.ToString() + "k";
+                Wine = Wine / 1000;
+                DisplayWine.Text = Wine.ToString() + "k";
 
-                if (Number9 > 99)
+                if (Wine > 99)
                 {
                     DisplayWine.FontSize = 14;
                 }
             }
             else
             {
-                DisplayWine.Text = Number9.ToString();
+                DisplayWine.Text = Wine.ToString();
             }
 
-            int Number10 = database.GetResourceCount("Meat").Resource_Count;
+            int Meat = database.GetResourceCount("Meat").Resource_Count;
 
-            if (Number10 > 999)
+            if (Meat > 999)
             {
-                Number10 = Number10 / 1000;
-                DisplayMeat.Text = Number10.ToString() + "k";
+                Meat = Meat / 1000;
+                DisplayMeat.Text = Meat.ToString() + "k";
 
-                if (Number10 > 99)
+                if (Meat > 99)
                 {
                     DisplayMeat.FontSize = 14;
                 }
             }
             else
             {
-                DisplayMeat.Text = Number10.ToString();
+                DisplayMeat.Text = Meat.ToString();
             }
 
-            int Number11 = database.GetResourceCount("Spices").Resource_Count;
+            int Spices = database.GetResourceCount("Spices").Resource_Count;
 
-            if (Number11 > 999)
+            if (Spices > 999)
             {
-                Number11 = Number11 / 1000;
-                DisplaySpices.Text = Number11.ToString() + "k";
+                Spices = Spices / 1000;
+                DisplaySpices.Text = Spices.ToString() + "k";
 
-                if (Number11 > 99)
+                if (Spices > 99)
                 {
                     DisplaySpices.FontSize = 14;
                 }
             }
             else
             {
-                DisplaySpices.Text = Number11.ToString();
+                DisplaySpices.Text = Spices.ToString();
             }
 
             // Net rate per minute is the PM row minus the CM row, e.g. 30 - 45 = -15, shown as
